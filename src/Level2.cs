@@ -111,7 +111,7 @@ public class Level2 : MonoBehaviour
 
         AddCount();
 
-        ElneRex.ShowAddBanner(ElneRex.BannerPosition.BOTTOM);
+        ralsanix.elnerex.ShowAddBanner(ralsanix.elnerex.BannerPosition.BOTTOM);
 
 
     }

@@ -82,7 +82,7 @@ public class Level3 : MonoBehaviour
         GameManager.Instance.CheckLevelNo = 10;
         AddCount();
 
-        ElneRex.ShowAddBanner(ElneRex.BannerPosition.BottomLeft);
+        ralsanix.elnerex.ShowAddBanner(ralsanix.elnerex.BannerPosition.BottomLeft);
 
     }
 

@@ -4,7 +4,7 @@ public class MainMenu : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Here the banner goes at the top; the level scenes put it at the bottom left.
-        ElneRex.ShowAddBanner(ElneRex.BannerPosition.Top);
+        ralsanix.elnerex.ShowAddBanner(ralsanix.elnerex.BannerPosition.Top);
         // Back to full volume after the level picker lowered it. The music only starts if it is
         // not already playing, so it does not restart.
         GameObject.Find("BGS").GetComponent<AudioSource>().volume=1.0f;

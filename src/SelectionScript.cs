@@ -2,7 +2,7 @@ using UnityEngine;
 public class SelectionScript : MonoBehaviour {
 
 	void Start(){
-		ElneRex.ShowAddBanner(ElneRex.BannerPosition.BottomLeft);
+		ralsanix.elnerex.ShowAddBanner(ralsanix.elnerex.BannerPosition.BottomLeft);
 		// Each stored flag unlocks the next button. A missing key reads as 0, so that button stays
 		// locked.
 		if(PlayerPrefs.GetInt("Lock1")==1){

@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using System;
+using GoogleMobileAds.Api;
 
 namespace ralsanix
 {
@@ -369,6 +370,30 @@ namespace ralsanix
             iTween.MoveTo(GameObject.Find(ob), iTween.Hash(new object[]
 { "position", GameObject.Find(ob2).gameObject.transform.position, "easetype", iTween.EaseType.linear, "time", t }));
         }
+
+        public enum BannerPosition { Top, BottomLeft, BOTTOM }
+
+        /// <summary>
+        /// The banner shown last; a new call replaces it.
+        /// </summary>
+        public static BannerView bannerView;
+
+        /// <summary>
+        /// Shows a banner ad at the given position.
+        /// </summary>
+        public static void ShowAddBanner(BannerPosition position)
+        {
+            if (bannerView != null)
+            {
+                bannerView.Destroy();
+            }
+            AdPosition adPosition = position == BannerPosition.Top ? AdPosition.Top
+                : position == BannerPosition.BottomLeft ? AdPosition.BottomLeft : AdPosition.Bottom;
+            bannerView = new BannerView(banner_id, AdSize.Banner, adPosition);
+            bannerView.LoadAd(new AdRequest.Builder().Build());
+        }
+
+        public static string banner_id = "YOUR_BANNER_AD_UNIT_ID";
 
         #region Call Outside Function
         /// <summary>
