@@ -165,11 +165,11 @@ public class ChractersCRIPT2 : MonoBehaviour
         
     }
     /// <summary>
-    /// The reward goes to Level1.instance, not Level2.
+    /// The reward goes to Level2.instance.
     /// </summary>
     void FinalAdd() {
-        Level1.instance.TotalCoins += 20;
-        Level1.instance.AddCount();
+        Level2.instance.TotalCoins += 20;
+        Level2.instance.AddCount();
     }
     void AddNumber() {
         // Each served customer adds 5 coins; finishing with the main item adds 20.

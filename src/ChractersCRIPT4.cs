@@ -154,13 +154,12 @@ public class ChractersCRIPT4 : MonoBehaviour
 
     }
     /// <summary>
-    /// Final coins go to Level3 while normal serves pay Level1. Both instances must exist when this
-    /// customer finishes.
+    /// Final coins go to Level1, as normal serves do.
     /// </summary>
     void FinalAdd()
     {
-        Level3.instance.TotalCoins += 20;
-        Level3.instance.AddCount();
+        Level1.instance.TotalCoins += 20;
+        Level1.instance.AddCount();
     }
     void AddNumber()
     {

@@ -165,13 +165,12 @@ public class ChractersCRIPT6 : MonoBehaviour
 
     }
     /// <summary>
-    /// The final bonus of 20 goes to Level3's coin total, while the 5 coin payment in AddNumber
-    /// goes to Level2.
+    /// The final bonus of 20 goes to Level2's coin total, as the 5 coin payment in AddNumber does.
     /// </summary>
     void FinalAdd()
     {
-        Level3.instance.TotalCoins += 20;
-        Level3.instance.AddCount();
+        Level2.instance.TotalCoins += 20;
+        Level2.instance.AddCount();
        
     }
     void AddNumber()

@@ -6,8 +6,7 @@ using UnityEngine.UI;
 using ralsanix;
 
 /// <summary>
-/// Same customer flow as ChractersCRIPT7 but bound to Level1; the main order still pays Level3
-/// through FinalAdd.
+/// Same customer flow as ChractersCRIPT7 but bound to Level1.
 /// </summary>
 public class ChractersCRIPT8 : MonoBehaviour
 {
@@ -168,12 +167,12 @@ public class ChractersCRIPT8 : MonoBehaviour
     }
 
     /// <summary>
-    /// Credits Level3 rather than Level1, unlike AddNumber below.
+    /// Credits Level1, as AddNumber below does.
     /// </summary>
     void FinalAdd()
     {
-        Level3.instance.TotalCoins += 20;
-        Level3.instance.AddCount();
+        Level1.instance.TotalCoins += 20;
+        Level1.instance.AddCount();
 
     }
     /// <summary>

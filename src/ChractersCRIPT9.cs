@@ -179,12 +179,12 @@ public class ChractersCRIPT9 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Pays 20 coins into Level3 for the main delivery.
+    /// Pays 20 coins into Level2 for the main delivery.
     /// </summary>
     void FinalAdd()
     {
-        Level3.instance.TotalCoins += 20;
-        Level3.instance.AddCount();
+        Level2.instance.TotalCoins += 20;
+        Level2.instance.AddCount();
     }
     /// <summary>
     /// Pays 5 coins into Level2, triggered when a satisfied customer starts leaving.

@@ -385,11 +385,11 @@ public class Level2 : MonoBehaviour
         {
             default:
                 break;
-                case 1:
+                case 2:
                     LoadingScene.SceneNumber = 13;
                     Application.LoadLevel("LoadingScene");
                     break;
-                case 4:
+                case 6:
                     LoadingScene.SceneNumber = 18;
                     Application.LoadLevel("LoadingScene");
                     break;

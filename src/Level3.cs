@@ -77,9 +77,6 @@ public class Level3 : MonoBehaviour
         GameManager.Instance.Sand1Black = false;
 
         GameManager.Instance.AniValue = 3;
-        // With 10 here, DoneBar, MainBar and Re take their level-10 branch, and Next writes no
-        // unlock key.
-        GameManager.Instance.CheckLevelNo = 10;
         AddCount();
 
         ralsanix.elnerex.ShowAddBanner(ralsanix.elnerex.BannerPosition.BottomLeft);
