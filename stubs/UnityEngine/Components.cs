@@ -75,10 +75,13 @@ namespace UnityEngine
             max = c + half;
         }
 
+        /// <summary>A box scaled to nothing in x or y takes part in nothing.</summary>
+        bool Empty(Vector3 min, Vector3 max) { return max.x <= min.x || max.y <= min.y; }
+
         internal override bool Contains(Vector3 p)
         {
             Bounds(out var min, out var max);
-            return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y;
+            return !Empty(min, max) && p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y;
         }
 
         internal override bool Overlaps(Collider other)
@@ -86,7 +89,7 @@ namespace UnityEngine
             if (!(other is BoxCollider box)) return false;
             Bounds(out var a0, out var a1);
             box.Bounds(out var b0, out var b1);
-            return a0.x < b1.x && b0.x < a1.x && a0.y < b1.y && b0.y < a1.y;
+            return !Empty(a0, a1) && !Empty(b0, b1) && a0.x < b1.x && b0.x < a1.x && a0.y < b1.y && b0.y < a1.y;
         }
     }
 }
