@@ -58,6 +58,8 @@ namespace UnityEngine
         public bool isTrigger;
         internal virtual bool Contains(Vector3 p) { return false; }
         internal virtual bool Overlaps(Collider other) { return false; }
+        /// <summary>How near the camera the collider's face is: the ray from the camera hits the nearest first.</summary>
+        internal virtual float Front() { return transform.position.z; }
     }
 
     /// <summary>A box in x and y; z is not looked at.</summary>
@@ -82,6 +84,12 @@ namespace UnityEngine
         {
             Bounds(out var min, out var max);
             return !Empty(min, max) && p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y;
+        }
+
+        internal override float Front()
+        {
+            var s = transform.lossyScale;
+            return transform.position.z + center.z * s.z - Math.Abs(size.z * s.z) / 2f;
         }
 
         internal override bool Overlaps(Collider other)

@@ -54,7 +54,7 @@ namespace UnityEngine
             }
             MouseEvents();
             foreach (var mb in Behaviours())
-                if (mb.started && mb.enabled && Object.Alive(mb)) Call(mb, "Update", null);
+                if (mb.started && mb.enabled && !mb.leaving) Call(mb, "Update", null);
             RunCoroutines();
             DG.Tweening.Tween.UpdateAll(dt);
             iTween.UpdateAll(dt);
@@ -74,7 +74,7 @@ namespace UnityEngine
             foreach (var go in SceneObjects())
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
-                        if (c is MonoBehaviour mb && !mb.destroyed) list.Add(mb);
+                        if (c is MonoBehaviour mb && !mb.destroyed && !mb.leaving) list.Add(mb);
             return list;
         }
 
@@ -106,7 +106,7 @@ namespace UnityEngine
         static void Send(GameObject go, string name, object arg)
         {
             foreach (var c in go.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed) Call(mb, name, arg == null ? null : new[] { arg });
+                if (c is MonoBehaviour mb && !mb.destroyed && !mb.leaving) Call(mb, name, arg == null ? null : new[] { arg });
         }
 
         internal static void Awake(Component c)
@@ -182,7 +182,7 @@ namespace UnityEngine
             if (cam == null) return null;
             var p = cam.ScreenToWorldPoint(screenPoint);
             return Colliders().Where(c => c.Contains(p))
-                .OrderBy(c => c.transform.position.z)
+                .OrderBy(c => c.Front())
                 .ThenByDescending(c => c.GetComponent<SpriteRenderer>()?.sortingOrder ?? 0)
                 .Select(c => c.gameObject).FirstOrDefault();
         }

@@ -33,6 +33,8 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t)
         {
             if (!Alive(obj)) return;
+            // A behaviour destroyed now gets no further Start, Update or message in this frame.
+            if (t <= 0f && obj is MonoBehaviour mb) mb.leaving = true;
             Engine.ScheduleDestroy(obj, Time.now + t);
         }
 
@@ -142,7 +144,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        [NonSerialized] internal bool awoken, started;
+        [NonSerialized] internal bool awoken, started, leaving;
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
         public static void print(object message) { Debug.Log(message); }

@@ -1,0 +1,45 @@
+using Example;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Example.Player;
+
+namespace Tests
+{
+    /// <summary>Level end (Re, Next, AddCount, TotalCoins), reached by playing each level through.</summary>
+    public class LevelEndTests
+    {
+        static readonly string[] UnlockKeys = { "Lock1", "Lock2", "4", "5", "6", "7", "8", "9", "10" };
+
+        [Theory]
+        [InlineData(1, "Lock1")]
+        [InlineData(2, "Lock2")]
+        [InlineData(3, "4")]
+        [InlineData(4, "5")]
+        [InlineData(5, "6")]
+        [InlineData(6, "7")]
+        [InlineData(7, "8")]
+        [InlineData(8, "9")]
+        [InlineData(9, "10")]
+        [InlineData(10, null)]
+        public void Each_level_plays_through_its_sandwich_and_customers_and_Next_saves_its_unlock_key(int level, string key)
+        {
+            Game.Level(level).SendMessage("chr");
+            Wait(1f);
+            Kitchen.Cook(level);
+            Kitchen.Serve("the customer at the counter", Kitchen.Counter());
+            Wait(2.5f);
+            Kitchen.Serve("the main customer", Kitchen.Main(level));
+            Wait(2.5f);
+
+            Assert.Equal(Vector3.one, Game.Find("PopUpFinal").transform.localScale);
+            Assert.Equal(25, PlayerPrefs.GetInt("Coins"));
+            Assert.Equal("25", Game.Find("Coins").GetComponent<Text>().text);
+            Tap(Game.Find("NextButton"));
+            Wait(1.5f);
+            Assert.Equal("23", Application.loadedLevelName);
+            foreach (var unlock in UnlockKeys)
+                Assert.Equal(unlock == key ? 1 : 0, PlayerPrefs.GetInt(unlock));
+        }
+    }
+}
