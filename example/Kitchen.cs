@@ -36,6 +36,15 @@ namespace Example
         /// <summary>Cooks and stacks the whole sandwich, then taps it into the bag.</summary>
         public static void Cook(int levelNumber)
         {
+            Stack(levelNumber);
+            Say("The player taps the finished sandwich: it goes into the bag.");
+            Tap(GameObject.Find("MainItem"));
+            Wait(0.5f);
+        }
+
+        /// <summary>Cooks on the pan and stacks the sandwich, layer by layer.</summary>
+        public static void Stack(int levelNumber)
+        {
             var level = Script(levelNumber);
             int family = Family(levelNumber);
             Step("Oil into the pan.", GameObject.Find("Jug"), "Pan", 5.5f);
@@ -76,9 +85,6 @@ namespace Example
                 Step("The third sauce.", GameObject.Find("Bottle3"), "Plate", family == 2 ? 1.5f : 3.7f);
                 if (family == 3) Step("The fourth sauce.", GameObject.Find("Bottle4"), "Plate", 2.5f);
             }
-            Say("The player taps the finished sandwich: it goes into the bag.");
-            Tap(GameObject.Find("MainItem"));
-            Wait(0.5f);
         }
 
         /// <summary>Gives the customer what its bubble asks for: its first item, then its second.</summary>
