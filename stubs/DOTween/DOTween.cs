@@ -25,22 +25,22 @@ namespace DG.Tweening
         internal float duration, delay;
         internal Ease ease = Ease.OutQuad;
         internal TweenCallback onStart, onComplete;
-        double elapsed;
-        bool fresh = true, started;
+        readonly double created = Time.now;
+        bool started;
 
         internal Tween() { running.Add(this); }
 
-        internal static void UpdateAll(float dt)
+        internal static void UpdateAll()
         {
             foreach (var t in running.ToArray())
-                if (!t.Update(dt)) running.Remove(t);
+                if (!t.Update()) running.Remove(t);
         }
 
         /// <summary>Returns false once the tween is over, or its target is gone.</summary>
-        bool Update(float dt)
+        bool Update()
         {
             if (!target) return false;
-            if (fresh) fresh = false; else elapsed += dt;
+            double elapsed = Time.now - created;
             if (elapsed < delay - 1e-6) return true;
             if (!started)
             {

@@ -56,8 +56,8 @@ namespace UnityEngine
             foreach (var mb in Behaviours())
                 if (mb.started && mb.enabled && !mb.leaving) Call(mb, "Update", null);
             RunCoroutines();
-            DG.Tweening.Tween.UpdateAll(dt);
-            iTween.UpdateAll(dt);
+            DG.Tweening.Tween.UpdateAll();
+            iTween.UpdateAll();
             Triggers();
             DestroyDue();
             if (pendingScene != null) LoadScene();

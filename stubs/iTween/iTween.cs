@@ -23,8 +23,8 @@ public class iTween
     float time;
     EaseType ease;
     LoopType loop;
-    double elapsed;
-    bool fresh = true, forward = true;
+    double start = Time.now;
+    bool forward = true;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -97,22 +97,21 @@ public class iTween
         });
     }
 
-    internal static void UpdateAll(float dt)
+    internal static void UpdateAll()
     {
         foreach (var r in running.ToArray())
-            if (!r.Update(dt)) running.Remove(r);
+            if (!r.Update()) running.Remove(r);
     }
 
-    bool Update(float dt)
+    bool Update()
     {
         if (!target) return false;
-        if (fresh) fresh = false; else elapsed += dt;
-        double t = time <= 0 ? 1 : Math.Min(1, elapsed / time);
+        double t = time <= 0 ? 1 : Math.Min(1, (Time.now - start) / time);
         if (t > 1 - 1e-6) t = 1;
         set(At(Curve(forward ? t : 1 - t)));
         if (t < 1) return true;
         if (loop == LoopType.none) return false;
-        elapsed = 0;
+        start = Time.now;
         if (loop == LoopType.pingPong) forward = !forward;
         return true;
     }
