@@ -17,6 +17,7 @@ namespace Tests
             PlayerPrefs.DeleteAll();
             Application.LoadLevel(scene);
             Player.Frame();
+            Player.Frame();
         }
 
         /// <summary>Opens level n's kitchen as the level selection does, and lets its first frame run.</summary>
@@ -25,7 +26,6 @@ namespace Tests
             Open("1");
             GameObject.Find("SelectionScript").SendMessage("Btn", n);
             Player.Wait(1.2f);
-            Player.Frame();
             Player.Frame();
             return Kitchen.Script(n);
         }

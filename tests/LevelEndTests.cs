@@ -30,7 +30,7 @@ namespace Tests
             Kitchen.Serve("the customer at the counter", Kitchen.Counter());
             Wait(2.5f);
             Kitchen.Serve("the main customer", Kitchen.Main(level));
-            Wait(2.5f);
+            Wait(2f);
 
             Assert.Equal(Vector3.one, Game.Find("PopUpFinal").transform.localScale);
             Assert.Equal(25, PlayerPrefs.GetInt("Coins"));
@@ -40,6 +40,33 @@ namespace Tests
             Assert.Equal("23", Application.loadedLevelName);
             foreach (var unlock in UnlockKeys)
                 Assert.Equal(unlock == key ? 1 : 0, PlayerPrefs.GetInt(unlock));
+        }
+
+        [Theory]
+        [InlineData(1, "12")]
+        [InlineData(2, "13")]
+        [InlineData(3, "15")]
+        public void Re_replays_the_level_through_its_replay_scene(int level, string scene)
+        {
+            Game.Level(level).SendMessage("Re");
+            Frame();
+            Assert.Equal("LoadingScene", Application.loadedLevelName);
+            Wait(1.1f);
+            Assert.Equal(scene, Application.loadedLevelName);
+            Assert.NotNull(Kitchen.Script(level));
+            Assert.Equal(level, GameManager.Instance.CheckLevelNo);
+        }
+
+        [Fact]
+        public void The_coins_text_shows_the_saved_coins()
+        {
+            Game.Open("1");
+            PlayerPrefs.SetInt("Coins", 40);
+            GameManager.Instance.CheckLevelNo = 4;
+            Application.LoadLevel(5);
+            Frame();
+            Frame();
+            Assert.Equal("40", Game.Find("Coins").GetComponent<Text>().text);
         }
     }
 }
