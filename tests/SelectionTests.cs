@@ -35,19 +35,20 @@ namespace Tests
             Assert.Equal("1", Application.loadedLevelName);
             Assert.NotNull(Game.Find("Lock2"));
 
-            PlayerPrefs.SetInt("Lock1", 1);
-            Reload();
-            Assert.Null(Game.Find("Lock2"));
-            Assert.NotNull(Game.Find("Lock3"));
-            Assert.False(Game.Find("3").GetComponent<tk2dButton>().enabled);
-
             PlayerPrefs.SetInt("Lock2", 1);
             Reload();
             Assert.Null(Game.Find("Lock3"));
-            Tap(Game.Find("3"));
+            Assert.True(Game.Find("3").GetComponent<tk2dButton>().enabled);
+            Assert.NotNull(Game.Find("Lock2"));
+            Assert.False(Game.Find("2").GetComponent<tk2dButton>().enabled);
+
+            PlayerPrefs.SetInt("Lock1", 1);
+            Reload();
+            Assert.Null(Game.Find("Lock2"));
+            Tap(Game.Find("2"));
             Wait(1.1f);
-            Assert.Equal("4", Application.loadedLevelName);
-            Assert.Equal(3, GameManager.Instance.CheckLevelNo);
+            Assert.Equal("3", Application.loadedLevelName);
+            Assert.Equal(2, GameManager.Instance.CheckLevelNo);
         }
 
         [Fact]
@@ -64,11 +65,12 @@ namespace Tests
             Assert.Equal("1", Application.loadedLevelName);
             Assert.Null(selection.GetComponent<SelectionScript>());
 
-            Game.Find("SelectionScript").SendMessage("Btn", 10);
+            Game.Find("SelectionScript").SendMessage("Btn", 3);
             Frame();
             Assert.Equal("LoadingScene", Application.loadedLevelName);
             Wait(1.1f);
-            Assert.Equal("11", Application.loadedLevelName);
+            Assert.Equal("4", Application.loadedLevelName);
+            Assert.Equal(3, GameManager.Instance.CheckLevelNo);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Unset, Linear, OutQuad, OutBack, InOutBack, OutBounce, OutElastic }
+    public enum Ease { OutQuad, OutBack, InOutBack, OutBounce, OutElastic }
     public enum RotateMode { Fast }
     public delegate void TweenCallback();
 
@@ -72,7 +72,6 @@ namespace DG.Tweening
             const double s = 1.70158;
             switch (ease)
             {
-                case Ease.Linear: return t;
                 case Ease.OutBack: return 1 + (s + 1) * Math.Pow(t - 1, 3) + s * Math.Pow(t - 1, 2);
                 case Ease.InOutBack:
                     const double s2 = s * 1.525;

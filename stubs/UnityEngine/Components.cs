@@ -18,7 +18,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying { get; private set; }
         public AudioClip lastOneShot { get; private set; }

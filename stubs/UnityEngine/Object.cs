@@ -62,7 +62,6 @@ namespace UnityEngine
         internal bool active = true, asset, keep;
         string m_tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             m_name = name;

@@ -33,11 +33,10 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return ints.TryGetValue(key, out var v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static bool HasKey(string key) { return ints.ContainsKey(key); }
         public static void DeleteAll() { ints.Clear(); }
     }
 
-    public enum KeyCode { None, Escape, Return, Space }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
