@@ -146,7 +146,7 @@ namespace DG.Tweening
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
     }
 
-    public enum DOTweenAnimationType { Move, LocalMove, Rotate, Scale, Fade }
+    public enum DOTweenAnimationType { Move, Scale }
 
     /// <summary>One tween set up on an object, waiting until DOPlayById plays its id.</summary>
     public class DOTweenAnimation : MonoBehaviour
@@ -154,7 +154,6 @@ namespace DG.Tweening
         public string id = "";
         public DOTweenAnimationType animationType;
         public Vector3 endValueV3;
-        public float endValueFloat;
         public float duration = 1f;
         public float delay;
         public Ease easeType = Ease.OutQuad;
@@ -168,15 +167,7 @@ namespace DG.Tweening
 
         void Play()
         {
-            Tweener t;
-            switch (animationType)
-            {
-                case DOTweenAnimationType.Move: t = transform.DOMove(endValueV3, duration); break;
-                case DOTweenAnimationType.LocalMove: t = transform.DOLocalMove(endValueV3, duration); break;
-                case DOTweenAnimationType.Rotate: t = transform.DORotate(endValueV3, duration); break;
-                case DOTweenAnimationType.Scale: t = transform.DOScale(endValueV3, duration); break;
-                default: t = GetComponent<SpriteRenderer>().DOFade(endValueFloat, duration); break;
-            }
+            var t = animationType == DOTweenAnimationType.Move ? transform.DOMove(endValueV3, duration) : transform.DOScale(endValueV3, duration);
             t.SetDelay(delay).SetEase(easeType);
         }
     }
