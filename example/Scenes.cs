@@ -119,11 +119,6 @@ namespace Example
             return go;
         }
 
-        static GameObject Prefab(GameObject go)
-        {
-            return Engine.Prefab(go);
-        }
-
         // ---- the scenes ----
         public static void MainMenu()
         {
@@ -202,7 +197,7 @@ namespace Example
         /// <summary>The kitchen of level 1 to 10, with its family's scripts and its customers.</summary>
         public static void Kitchen(int level)
         {
-            int family = level == 1 || level == 4 || level == 8 ? 1 : level == 2 || level == 6 || level == 9 ? 2 : 3;
+            int family = Example.Kitchen.Family(level);
             string suffix = family == 1 ? "" : "Level" + family;
             var scripts = typeof(Level1).Assembly;
             Type Script(string name) { return scripts.GetType(name, true); }
@@ -308,15 +303,15 @@ namespace Example
                 Particles("Smoke", go);
                 return go;
             }
-            var sandwich = Prefab(Cookable("Sandwich", "SandTagA", 28));
-            var meat = Prefab(Cookable("Meat", "MeatTag", 35));
-            var witch = Prefab(Cookable("Sandwich1", "SandA", 36));
+            var sandwich = Engine.Prefab(Cookable("Sandwich", "SandTagA", 28));
+            var meat = Engine.Prefab(Cookable("Meat", "MeatTag", 35));
+            var witch = Engine.Prefab(Cookable("Sandwich1", "SandA", 36));
             var firstWitch = Piece("Sandwich1", "SandA", bowl);
             firstWitch.GetComponent<SpriteRenderer>().sortingOrder = 36;
             Particles("Smoke", firstWitch);
-            var egg = Prefab(Item("Egg", 0, 0, "EggTag", null, 27, 0.6f, 0.6f));
+            var egg = Engine.Prefab(Item("Egg", 0, 0, "EggTag", null, 27, 0.6f, 0.6f));
             egg.AddComponent<Animator>().enabled = false;
-            var panEgg = Prefab(Sprite("PanEgg", 0, 0, null, null, 27));
+            var panEgg = Engine.Prefab(Sprite("PanEgg", 0, 0, null, null, 27));
             Box(panEgg, 0.8f, 0.6f).enabled = false;
             panEgg.AddComponent<Rigidbody>().isKinematic = true;
             panEgg.AddComponent<Drag>();
@@ -355,7 +350,7 @@ namespace Example
             grow.animationType = DOTweenAnimationType.Scale;
             grow.endValueV3 = Vector3.one;
             grow.duration = 0.5f;
-            var customers = new[] { Prefab(Customer(1.5f, "Item1", "Item2")), Prefab(Customer(1.5f, "Item3", "Item4")) };
+            var customers = new[] { Engine.Prefab(Customer(1.5f, "Item1", "Item2")), Engine.Prefab(Customer(1.5f, "Item3", "Item4")) };
 
             // The popups that end the level, with their Re and Next buttons.
             foreach (var name in new[] { "PopUpFinal", "PopUpFinal1" })
