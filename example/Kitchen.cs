@@ -104,6 +104,6 @@ namespace Example
         public static GameObject Counter() { return GameObject.Find("ChracterObj").transform.GetChild(0).gameObject; }
 
         /// <summary>The main customer, the first in the level's chracter list.</summary>
-        public static GameObject Main(int levelNumber) { return Piece(Script(levelNumber), "chracter", 0); }
+        public static GameObject MainCustomer(int levelNumber) { return Piece(Script(levelNumber), "chracter", 0); }
     }
 }

@@ -29,7 +29,7 @@ namespace Example
             Kitchen.Cook(1);
             Kitchen.Serve("the customer at the counter", Kitchen.Counter());
             Wait(2.5f);
-            Kitchen.Serve("the main customer", Kitchen.Main(1));
+            Kitchen.Serve("the main customer", Kitchen.MainCustomer(1));
 
             Say("The player taps Next on the final popup.");
             Wait(2.5f);

@@ -44,7 +44,7 @@ namespace Tests
         {
             Arrived(1);
             Kitchen.Script(1).SendMessage("Itempack");
-            Kitchen.Serve("the main customer", Kitchen.Main(1));
+            Kitchen.Serve("the main customer", Kitchen.MainCustomer(1));
             Wait(2f);
             var popup = Game.Find("PopUpFinal");
             Assert.Equal(Vector3.one, popup.transform.localScale);
@@ -63,7 +63,7 @@ namespace Tests
         {
             Arrived(level);
             var unsatisfied = GameManager.Instance.UnsatisifyCustomer;
-            var customer = Kitchen.Main(level);
+            var customer = Kitchen.MainCustomer(level);
             Kitchen.Script(level).SendMessage("DoneBar");
             Frame();
             Assert.Equal(unsatisfied + 1, GameManager.Instance.UnsatisifyCustomer);

@@ -29,7 +29,7 @@ namespace Tests
             Kitchen.Cook(level);
             Kitchen.Serve("the customer at the counter", Kitchen.Counter());
             Wait(2.5f);
-            Kitchen.Serve("the main customer", Kitchen.Main(level));
+            Kitchen.Serve("the main customer", Kitchen.MainCustomer(level));
             Wait(2f);
 
             Assert.Equal(Vector3.one, Game.Find("PopUpFinal").transform.localScale);

@@ -301,7 +301,7 @@ namespace UnityEngine
         {
             for (var type = src.GetType(); type != typeof(Object); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly)
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly)
                         f.SetValue(dst, Remap(f.GetValue(src), map));
         }
 

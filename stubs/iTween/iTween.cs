@@ -17,7 +17,6 @@ public class iTween
 
     GameObject target;
     string kind;
-    Func<Vector3> get;
     Action<Vector3> set;
     Vector3[] points;
     float time;
@@ -37,19 +36,18 @@ public class iTween
     {
         var t = target.transform;
         bool local = args.ContainsKey("islocal") && (bool)args["islocal"];
-        Func<Vector3> get = () => local ? t.localPosition : t.position;
         Action<Vector3> set = v => { if (local) t.localPosition = v; else t.position = v; };
-        var from = get();
+        var from = local ? t.localPosition : t.position;
         Vector3[] points;
         if (args["path"] is Vector3[] path) points = new[] { from }.Concat(path).ToArray();
         else points = new[] { from, args.ContainsKey("position") ? (Vector3)args["position"] : Target(from, args) };
-        Launch(target, "move", get, set, points, args);
+        Launch(target, "move", set, points, args);
     }
 
     public static void ScaleTo(GameObject target, Hashtable args)
     {
         var t = target.transform;
-        Launch(target, "scale", () => t.localScale, v => t.localScale = v, new[] { t.localScale, Target(t.localScale, args) }, args);
+        Launch(target, "scale", v => t.localScale = v, new[] { t.localScale, Target(t.localScale, args) }, args);
     }
 
     public static void RotateTo(GameObject target, Hashtable args)
@@ -58,7 +56,7 @@ public class iTween
         var from = t.eulerAngles;
         var to = Target(from, args);
         to = new Vector3(from.x + Wrap(to.x - from.x), from.y + Wrap(to.y - from.y), from.z + Wrap(to.z - from.z));
-        Launch(target, "rotate", () => t.eulerAngles, v => t.eulerAngles = v, new[] { from, to }, args);
+        Launch(target, "rotate", v => t.eulerAngles = v, new[] { from, to }, args);
     }
 
     /// <summary>Turns by the given amounts, in whole turns (1 = 360 degrees).</summary>
@@ -67,7 +65,7 @@ public class iTween
         var t = target.transform;
         var from = t.eulerAngles;
         var by = Target(Vector3.zero, args) * 360f;
-        Launch(target, "rotate", () => t.eulerAngles, v => t.eulerAngles = v, new[] { from, from + by }, args);
+        Launch(target, "rotate", v => t.eulerAngles = v, new[] { from, from + by }, args);
     }
 
     static float Wrap(float a) { a %= 360f; return a > 180f ? a - 360f : a < -180f ? a + 360f : a; }
@@ -79,7 +77,7 @@ public class iTween
                            args.ContainsKey("z") ? Convert.ToSingle(args["z"]) : from.z);
     }
 
-    static void Launch(GameObject target, string kind, Func<Vector3> get, Action<Vector3> set, Vector3[] points, Hashtable args)
+    static void Launch(GameObject target, string kind, Action<Vector3> set, Vector3[] points, Hashtable args)
     {
         float time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
         if (args.ContainsKey("speed"))
@@ -91,7 +89,7 @@ public class iTween
         running.RemoveAll(r => r.target == target && r.kind == kind);
         running.Add(new iTween
         {
-            target = target, kind = kind, get = get, set = set, points = points, time = time,
+            target = target, kind = kind, set = set, points = points, time = time,
             ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear,
             loop = args.ContainsKey("looptype") ? (LoopType)args["looptype"] : LoopType.none,
         });
