@@ -103,10 +103,14 @@ namespace UnityEngine
             return true;
         }
 
-        static void Send(GameObject go, string name, object arg)
+        /// <summary>Sends a message to every behaviour of the object; true when one received it.</summary>
+        internal static bool Send(GameObject go, string name, object arg)
         {
+            bool received = false;
             foreach (var c in go.components.ToArray())
-                if (c is MonoBehaviour mb && !mb.destroyed && !mb.leaving) Call(mb, name, arg == null ? null : new[] { arg });
+                if (c is MonoBehaviour mb && !mb.destroyed && !mb.leaving && Call(mb, name, arg == null ? null : new[] { arg }))
+                    received = true;
+            return received;
         }
 
         internal static void Awake(Component c)

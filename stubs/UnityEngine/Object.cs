@@ -116,11 +116,7 @@ namespace UnityEngine
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
         public void SendMessage(string methodName, object value)
         {
-            bool received = false;
-            foreach (var c in components.ToArray())
-                if (c is MonoBehaviour mb && !c.destroyed && Engine.Call(mb, methodName, value == null ? null : new[] { value }))
-                    received = true;
-            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+            if (!Engine.Send(this, methodName, value)) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
     }
 
