@@ -33,6 +33,18 @@ namespace Example
             Wait(wait);
         }
 
+        /// <summary>Pours a sauce; the end event of the bottle's pour animation sends the bottle away.</summary>
+        static void Sauce(string line, int number, float wait)
+        {
+            var bottle = GameObject.Find("Bottle" + number);
+            Step(line, bottle, "Plate", PourTime);
+            Say("(the pour animation ends: the bottle leaves)");
+            bottle.SendMessage("StopAnimation");
+            Wait(wait - PourTime);
+        }
+
+        const float PourTime = 1.5f;
+
         /// <summary>Cooks and stacks the whole sandwich, then taps it into the bag.</summary>
         public static void Cook(int levelNumber)
         {
@@ -80,10 +92,10 @@ namespace Example
             Step("The top bread onto the sandwich.", Piece(level, "SandFinal1", 0), "Plate", 2f);
             if (family > 1)
             {
-                Step("The first sauce.", GameObject.Find("Bottle1"), "Plate", 2.7f);
-                Step("The second sauce.", GameObject.Find("Bottle2"), "Plate", 2.7f);
-                Step("The third sauce.", GameObject.Find("Bottle3"), "Plate", family == 2 ? 1.5f : 3.7f);
-                if (family == 3) Step("The fourth sauce.", GameObject.Find("Bottle4"), "Plate", 2.5f);
+                Sauce("The first sauce.", 1, 2.7f);
+                Sauce("The second sauce.", 2, 2.7f);
+                Sauce("The third sauce.", 3, family == 2 ? 1.5f : 3.7f);
+                if (family == 3) Sauce("The fourth sauce.", 4, 2.5f);
             }
         }
 

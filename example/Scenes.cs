@@ -259,6 +259,7 @@ namespace Example
                 {
                     var bottle = Item("Bottle" + i, -8f, -0.5f, "Sauce" + i, null, 30, 0.6f, 1f);
                     bottle.AddComponent<Animator>().enabled = false;
+                    bottle.AddComponent<AnimationBottle>();
                     Particles("Pour" + i, bottle).AddComponent<AudioSource>();
                 }
 

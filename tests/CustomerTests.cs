@@ -40,6 +40,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Two_items_given_0_1_s_apart_still_pay_5_coins_and_can_both_be_dragged_again()
+        {
+            var customer = Arrived(1);
+            var order = customer.transform.GetChild(0);
+            var items = new[] { Game.Find(order.GetChild(1).tag), Game.Find(order.GetChild(0).tag) };
+            Drag(items[0], customer);
+            Frame();
+            Drag(items[1], customer);
+            Wait(0.6f);
+            Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+            Assert.All(items, item => Assert.NotNull(item.GetComponent<Drag>()));
+            Wait(2f);
+            Assert.True(customer == null);
+        }
+
+        [Fact]
         public void The_bag_with_the_first_item_ends_the_order_with_the_final_popup_and_20_coins()
         {
             Arrived(1);

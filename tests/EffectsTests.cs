@@ -146,20 +146,22 @@ namespace Tests
         }
 
         [Fact]
-        public void StopAnimation_stops_the_animator_slides_the_bottle_away_and_removes_it()
+        public void StopAnimation_after_a_sauce_stops_the_pour_slides_the_bottle_away_and_removes_it()
         {
-            Game.Level(1);
-            var bottle = new GameObject("Bottle");
-            bottle.AddComponent<Animator>();
-            var script = bottle.AddComponent<AnimationBottle>();
-            var label = new GameObject("Label");
-            label.transform.parent = bottle.transform;
-            Frame();
-            script.StopAnimation();
+            Game.Level(2);
+            var bottle = Game.Find("Bottle1");
+            var pour = bottle.transform.GetChild(0).gameObject;
+            // Brought in beside the plate, as the top bread's step does.
+            bottle.transform.position = new Vector3(-3.43f, -0.5f, 0);
+            Drag(bottle, Game.Find("Plate"));
+            Assert.True(bottle.GetComponent<Animator>().enabled);
+            Wait(1.5f);
+            var x = bottle.transform.position.x;
+            bottle.GetComponent<AnimationBottle>().StopAnimation();
             Assert.False(bottle.GetComponent<Animator>().enabled);
             Frame();
-            Assert.True(label == null);
-            Assert.True(bottle.transform.position.x > 0f);
+            Assert.True(pour == null);
+            Assert.True(bottle.transform.position.x > x);
             Wait(0.2f);
             Assert.True(bottle == null);
         }

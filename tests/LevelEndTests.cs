@@ -27,6 +27,7 @@ namespace Tests
             Game.Level(level).SendMessage("chr");
             Wait(1f);
             Kitchen.Cook(level);
+            for (int bottle = 1; bottle <= 4; bottle++) Assert.Null(Game.Find("Bottle" + bottle));
             Kitchen.Serve("the customer at the counter", Kitchen.Counter());
             Wait(2.5f);
             Kitchen.Serve("the main customer", Kitchen.MainCustomer(level));

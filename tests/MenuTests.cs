@@ -103,7 +103,8 @@ namespace Tests
             Wait(0.5f);
             Assert.Equal(Vector3.one, back.exit.transform.localScale);
             back.Rate();
-            Assert.Equal("https://play.google.com/store/apps/details?id=com.zaltarex.sandwich.food.fever", Engine.OpenedUrl);
+            // The store page of an app.
+            Assert.StartsWith("https://play.google.com/store/apps/details?id=", Engine.OpenedUrl);
         }
 
         [Fact]

@@ -155,8 +155,6 @@ namespace DG.Tweening
         public DOTweenAnimationType animationType;
         public Vector3 endValueV3;
         public float duration = 1f;
-        public float delay;
-        public Ease easeType = Ease.OutQuad;
 
         /// <summary>Plays every DOTweenAnimation of this object whose id is the one given.</summary>
         public void DOPlayById(string id)
@@ -167,8 +165,8 @@ namespace DG.Tweening
 
         void Play()
         {
-            var t = animationType == DOTweenAnimationType.Move ? transform.DOMove(endValueV3, duration) : transform.DOScale(endValueV3, duration);
-            t.SetDelay(delay).SetEase(easeType);
+            if (animationType == DOTweenAnimationType.Move) transform.DOMove(endValueV3, duration);
+            else transform.DOScale(endValueV3, duration);
         }
     }
 }

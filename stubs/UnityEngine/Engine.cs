@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's player loop, and the host's side of it: the host (example/ or
 // a test) sets the scene loader, presses keys and the mouse, and runs frames. Everything else in
 // this file is what Unity does inside a frame: Start, input, Update, coroutines, tweens,
-// triggers, delayed destroys and the scene load, in that order.
+// triggers, delayed destroys and the scene load, in that order. What a script throws is logged
+// as an error and the frame goes on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -96,11 +97,24 @@ namespace UnityEngine
             var m = Method(mb.GetType(), name, args == null ? 0 : args.Length);
             if (m == null && args != null) { m = Method(mb.GetType(), name, 0); args = null; }
             if (m == null) return false;
-            object result;
-            try { result = m.Invoke(mb, args); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
-            if (result is IEnumerator routine) StartCoroutine(mb, routine);
+            if (Script(() => m.Invoke(mb, args), out var result) && result is IEnumerator routine) StartCoroutine(mb, routine);
             return true;
+        }
+
+        /// <summary>
+        /// Runs a piece of a script as Unity does: what it throws is logged as an error, and the
+        /// frame goes on. False when it threw.
+        /// </summary>
+        static bool Script(Func<object> piece, out object result)
+        {
+            try { result = piece(); return true; }
+            catch (Exception e)
+            {
+                if (e is TargetInvocationException t) e = t.InnerException;
+                Debug.LogError(e.GetType().Name + ": " + e.Message);
+                result = null;
+                return false;
+            }
         }
 
         /// <summary>Sends a message to every behaviour of the object; true when one received it.</summary>
@@ -140,7 +154,9 @@ namespace UnityEngine
             while (co.stack.Count > 0)
             {
                 var top = co.stack.Peek();
-                if (!top.MoveNext()) { co.stack.Pop(); continue; }
+                // A coroutine that threw ends there.
+                if (!Script(() => top.MoveNext(), out var moved)) break;
+                if (!(bool)moved) { co.stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 co.afterFrame = frame;
@@ -256,7 +272,6 @@ namespace UnityEngine
                 if (go.transform.m_parent == null && !go.keep) DestroyNow(go);
             destroys.RemoveAll(d => !Object.Alive(d.Key));
             Application.loadedLevelName = name;
-            Application.loadedLevel = int.TryParse(name, out var n) ? n : -1;
             if (loader == null) throw new InvalidOperationException("no scene loader is set");
             loader(name);
         }

@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         internal static double now;
         public static float deltaTime { get; internal set; }
-        public static float time { get { return (float)now; } }
     }
 
     public static class Random
@@ -17,7 +16,6 @@ namespace UnityEngine
         static System.Random rng = new System.Random();
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int Range(int minInclusive, int maxExclusive) { return minInclusive >= maxExclusive ? minInclusive : rng.Next(minInclusive, maxExclusive); }
-        public static float Range(float minInclusive, float maxInclusive) { return minInclusive + (float)rng.NextDouble() * (maxInclusive - minInclusive); }
     }
 
     public static class Debug
@@ -36,7 +34,7 @@ namespace UnityEngine
         public static void DeleteAll() { ints.Clear(); }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public static class Input
     {
@@ -51,7 +49,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static int loadedLevel { get; internal set; } = -1;
         public static string loadedLevelName { get; internal set; } = "";
 
         /// <summary>Takes effect at the end of the frame, through the host's scene loader.</summary>

@@ -152,7 +152,7 @@ public class iTweenPath : MonoBehaviour
     {
         foreach (var go in Engine.SceneObjects())
             if (go.GetComponent<iTweenPath>() is iTweenPath p && p.pathName == requestedName) return p.nodes.ToArray();
-        Debug.Log("No path with that name (" + requestedName + ") exists! Are you sure you wrote it correctly?");
+        Debug.Log("iTweenPath: the scene holds no path called " + requestedName + ".");
         return null;
     }
 }
