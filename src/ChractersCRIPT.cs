@@ -113,7 +113,7 @@ public class ChractersCRIPT : MonoBehaviour
                     Destroy(gameObject.GetComponent<BoxCollider>());
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
-                    Destroy(gameObject, 2f);
+                    Destroy(gameObject, 3f);
                     Debug.Log("ConditionTrue");
                     A = false;
                     B = false;
@@ -126,7 +126,7 @@ public class ChractersCRIPT : MonoBehaviour
         }
 
 
-        if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // The special item is consumed, not returned. It sets C instead of B.
             if (col.tag == "TagMain")
@@ -160,7 +160,7 @@ public class ChractersCRIPT : MonoBehaviour
                         Destroy(gameObject.GetComponent<BoxCollider>());
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
-                        Destroy(gameObject, 2f);
+                        Destroy(gameObject, 3f);
                         Debug.Log("ConditionTrue");
                         A = false;
                         B = false;

@@ -130,7 +130,7 @@ public class ChractersCRIPT10 : MonoBehaviour
             }
             
         }
-        if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // The main item is consumed (destroyed), not reset. Completion is handled in Update
             // when A is also set.
@@ -218,9 +218,8 @@ public class ChractersCRIPT10 : MonoBehaviour
             C = false;
             GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1f, 1f, 1f), 2f).SetEase(Ease.OutBounce).SetDelay(0.5f);
-            // UnsatisifyCustomer never goes below zero, so this test is always true and two stars
-            // are shown.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int i = 0; i < 2; i++)
                 {

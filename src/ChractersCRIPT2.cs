@@ -99,9 +99,7 @@ public class ChractersCRIPT2 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Destroy(gameObject.GetComponent<BoxCollider>());
-                    // Destroy happens at two seconds, the same length as the exit move, so
-                    // CompleteMove may not run if the object is gone first.
-                    Destroy(gameObject, 2f);
+                    Destroy(gameObject, 3f);
                     Debug.Log("ConditionTrue");
                     A = false;
                     B = false;
@@ -111,7 +109,7 @@ public class ChractersCRIPT2 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
         }
-        if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // The main item is consumed here, and Update finishes the level once A is also set.
             if (col.tag == "TagMain")
@@ -151,7 +149,7 @@ public class ChractersCRIPT2 : MonoBehaviour
                         Destroy(gameObject.transform.GetChild(1).gameObject);
                         Destroy(gameObject.transform.GetChild(2).gameObject);
                         Destroy(gameObject.GetComponent<BoxCollider>());
-                        Destroy(gameObject, 2f);
+                        Destroy(gameObject, 3f);
                         Debug.Log("ConditionTrue");
                         A = false;
                         B = false;

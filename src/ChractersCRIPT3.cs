@@ -91,7 +91,7 @@ public class ChractersCRIPT3 : MonoBehaviour
                     }
                     gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                     Destroy(gameObject.GetComponent<BoxCollider>());
-                    Destroy(gameObject, 2f);
+                    Destroy(gameObject, 3f);
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
@@ -115,7 +115,7 @@ public class ChractersCRIPT3 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
         }
-        if (col.tag == (this.transform.GetChild(0).transform.GetChild(0)).gameObject.tag)
+        else if (col.tag == (this.transform.GetChild(0).transform.GetChild(0)).gameObject.tag)
         {
             // The main dish shares the child 0/0 slot tag check. It is destroyed instead of
             // recycled to DFT.
@@ -143,7 +143,7 @@ public class ChractersCRIPT3 : MonoBehaviour
                         }
                         gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                         Destroy(gameObject.GetComponent<BoxCollider>());
-                        Destroy(gameObject, 2f);
+                        Destroy(gameObject, 3f);
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");

@@ -91,7 +91,7 @@ public class ChractersCRIPT4 : MonoBehaviour
                         Destroy(gameObject.transform.GetChild(i).gameObject);
                     }
                     Destroy(gameObject.GetComponent<BoxCollider>());
-                    Destroy(gameObject, 2f);
+                    Destroy(gameObject, 3f);
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
@@ -105,7 +105,7 @@ public class ChractersCRIPT4 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
         }
-        if (col.tag == (this.transform.GetChild(0).transform.GetChild(0)).gameObject.tag)
+        else if (col.tag == (this.transform.GetChild(0).transform.GetChild(0)).gameObject.tag)
         {
             if (col.tag == "TagMain")
             {
@@ -136,7 +136,7 @@ public class ChractersCRIPT4 : MonoBehaviour
                             Destroy(gameObject.transform.GetChild(i).gameObject);
                         }
                         Destroy(gameObject.GetComponent<BoxCollider>());
-                        Destroy(gameObject, 2f);
+                        Destroy(gameObject, 3f);
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");

@@ -104,7 +104,7 @@ public class ChractersCRIPT5 : MonoBehaviour
                         Destroy(this.gameObject.transform.GetChild(i).gameObject);
                     }
                     Destroy(this.gameObject.GetComponent<BoxCollider>());
-                    Destroy(this.gameObject, 2f);                   
+                    Destroy(this.gameObject, 3f);                   
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent< Animator >().enabled = true;
                     Debug.Log("ConditionTrue");
@@ -120,7 +120,7 @@ public class ChractersCRIPT5 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
             }
-        if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // TagMain is the main item: it is destroyed, not returned, and sets C so Update can
             // end the level once A is also set.
@@ -152,7 +152,7 @@ public class ChractersCRIPT5 : MonoBehaviour
                             Destroy(this.gameObject.transform.GetChild(i).gameObject);
                         }
                         Destroy(this.gameObject.GetComponent<BoxCollider>());
-                        Destroy(this.gameObject, 2f);
+                        Destroy(this.gameObject, 3f);
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");
@@ -215,9 +215,8 @@ public class ChractersCRIPT5 : MonoBehaviour
             C = false;
            GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2).SetEase(Ease.OutElastic).SetDelay(0.5f);
-            // UnsatisifyCustomer only grows from zero, so this test always passes and only the
-            // first two result children get scaled in.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int i = 0; i < 2; i++)
                 {

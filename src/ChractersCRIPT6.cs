@@ -111,7 +111,7 @@ public class ChractersCRIPT6 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
             }
-        if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // Main item: the customer does not leave here; Update ends the level when A and C are
             // both set.
@@ -208,8 +208,8 @@ public class ChractersCRIPT6 : MonoBehaviour
             C = false;
            GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2).SetEase(Ease.OutElastic).SetDelay(0.5f);
-            // The count never drops below zero, so only children 0 and 1 of PopUpFinal are shown.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int i = 0; i < 2; i++)
                 {

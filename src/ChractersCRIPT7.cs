@@ -142,7 +142,7 @@ public class ChractersCRIPT7 : MonoBehaviour
 
         }
         // The tag of request icon 0 is either the main order (TagMain) or the second side order.
-        if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             if (col.tag == "TagMain")
             {
@@ -245,9 +245,8 @@ public class ChractersCRIPT7 : MonoBehaviour
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2f).SetEase(Ease.OutElastic).SetDelay(0.5f);
 
 
-            // UnsatisifyCustomer only goes up from zero, so this branch always runs and shows the
-            // first two result markers.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int i = 0; i < 2; i++)
                 {

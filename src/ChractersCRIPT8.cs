@@ -113,7 +113,7 @@ public class ChractersCRIPT8 : MonoBehaviour
 
 
         }
-        if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             if (col.tag == "TagMain")
             {
@@ -219,9 +219,8 @@ public class ChractersCRIPT8 : MonoBehaviour
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2f).SetEase(Ease.OutElastic).SetDelay(0.5f);
 
 
-            // Always true since the counter starts at zero and only goes up, so two result markers
-            // show.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int i = 0; i < 2; i++)
                 {

@@ -133,7 +133,7 @@ public class ChractersCRIPT9 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.AddComponent<Drag>();
         }
-        if (col.tag == this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
+        else if (col.tag == this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             Debug.Log("Match2");
             // A matching TagMain item is consumed outright; the level ends in Update only when
@@ -227,9 +227,8 @@ public class ChractersCRIPT9 : MonoBehaviour
             Destroy(this.gameObject.transform.GetChild(1).gameObject);
             Destroy(this.gameObject.transform.GetChild(2).gameObject);
 
-            // UnsatisifyCustomer only ever increases from its start value in this file, so with a
-            // non-negative start the two-child branch is the one that runs.
-            if (GameManager.Instance.UnsatisifyCustomer >= 0)
+            // A customer sent away unserved costs the third star.
+            if (GameManager.Instance.UnsatisifyCustomer > 0)
             {
                 for (int a = 0; a < 2; a++)
                 {

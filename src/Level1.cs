@@ -90,6 +90,7 @@ public class Level1 : MonoBehaviour
         GameManager.Instance.countmeat = 0;
         GameManager.Instance.itemsCount = 0;
         GameManager.Instance.Chractercount = 0;
+        GameManager.Instance.UnsatisifyCustomer = 0;
         GameManager.Instance.Sand1count = 0;
         GameManager.Instance.Sandvichnumber = 0;
         GameManager.Instance.paneggf = 0;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -16,7 +18,7 @@ namespace Tests
         }
 
         [Fact]
-        public void A_customer_given_its_two_items_pays_5_coins_as_it_starts_to_leave_and_is_gone_2_s_later()
+        public void A_customer_given_its_two_items_pays_5_coins_as_it_starts_to_leave_and_is_gone_3_s_later()
         {
             var customer = Arrived(1);
             var order = customer.transform.GetChild(0);
@@ -33,7 +35,7 @@ namespace Tests
             Frame();
             Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
             Assert.True(customer != null);
-            Wait(2f);
+            Wait(3f);
             Assert.True(customer == null);
             Assert.Equal(1, GameManager.Instance.Chractercount);
             Assert.True(GameManager.Instance.MainClose);
@@ -51,8 +53,28 @@ namespace Tests
             Wait(0.6f);
             Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
             Assert.All(items, item => Assert.NotNull(item.GetComponent<Drag>()));
-            Wait(2f);
+            Wait(3f);
             Assert.True(customer == null);
+        }
+
+        [Fact]
+        public void An_order_completed_by_its_first_item_pays_and_its_handler_ends_without_an_error()
+        {
+            var customer = Arrived(8);
+            var order = customer.transform.GetChild(0);
+            var console = Console.Out;
+            var log = new StringWriter();
+            Console.SetOut(log);
+            try
+            {
+                Drag(Game.Find(order.GetChild(0).tag), customer);
+                Wait(0.6f);
+                Drag(Game.Find(order.GetChild(1).tag), customer);
+                Wait(0.6f);
+            }
+            finally { Console.SetOut(console); }
+            Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
+            Assert.DoesNotContain("Error:", log.ToString());
         }
 
         [Fact]

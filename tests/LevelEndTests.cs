@@ -34,6 +34,8 @@ namespace Tests
             Wait(2f);
 
             Assert.Equal(Vector3.one, Game.Find("PopUpFinal").transform.localScale);
+            // No customer was sent away: all three stars show.
+            Assert.Equal(1f, Game.Find("PopUpFinal").transform.GetChild(2).GetChild(0).localScale.x);
             Assert.Equal(25, PlayerPrefs.GetInt("Coins"));
             Assert.Equal("25", Game.Find("Coins").GetComponent<Text>().text);
             Tap(Game.Find("NextButton"));
