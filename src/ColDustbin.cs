@@ -10,11 +10,6 @@ using DG.Tweening;
 public class ColDustbin : MonoBehaviour
 {
 
-    /// <summary>
-    /// Keeps the latest entering collider for the delayed callbacks; a second item arriving within
-    /// half a second replaces it, and they act on that item instead.
-    /// </summary>
-    Collider Col;
     // Start is called before the first frame update
     void Start()
     {
@@ -23,7 +18,6 @@ public class ColDustbin : MonoBehaviour
     IEnumerator OnTriggerEnter(Collider col)
     {
         Debug.Log("" + col.tag);
-        Col = col;
 
         if (col.tag == "SandTagC")
         {
@@ -34,7 +28,7 @@ public class ColDustbin : MonoBehaviour
             col.GetComponent<SpriteRenderer>().sortingOrder = 23;
             // The sandwich is scaled down and counted only when the half-second move finishes,
             // through DoneMOve.
-            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), .5f).OnComplete(DoneMOve);
+            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), .5f).OnComplete(() => DoneMOve(col));
 
         }
         if (col.tag == "EggBlack")
@@ -49,7 +43,7 @@ public class ColDustbin : MonoBehaviour
             GameObject.Find("Indi1").GetComponent<SpriteRenderer>().enabled = false;
             col.GetComponent<SpriteRenderer>().sortingOrder = 23;
             col.transform.DOLocalMove(new Vector2(-2.3f, -1.46f), .5f);
-            StartCoroutine(EggMove());
+            StartCoroutine(EggMove(col));
 
         }
         if (col.tag == "MeatBlack")
@@ -100,9 +94,9 @@ public class ColDustbin : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads Col after the wait, so it acts on whatever item last entered the bin.
+    /// Removes the egg that entered the bin, after the wait.
     /// </summary>
-    IEnumerator EggMove()
+    IEnumerator EggMove(Collider Col)
     {
         ralsanix.elnerex.click();
         yield return new WaitForSeconds(.5f);
@@ -117,7 +111,7 @@ public class ColDustbin : MonoBehaviour
         GameManager.Instance.paneggf = GameManager.Instance.paneggf + 1;
 
     }
-    void DoneMOve()
+    void DoneMOve(Collider Col)
     {
         Col.GetComponent<Rigidbody>().isKinematic = false;
         Col.transform.DOScale(new Vector2(0f, 0f), 2f);

@@ -9,11 +9,6 @@ using DG.Tweening;
 public class ColDustbinLevel2 : MonoBehaviour
 {
 
-    /// <summary>
-    /// Holds the latest entering collider for EggMove and DoneMOve; an item entering in the
-    /// meantime replaces it.
-    /// </summary>
-    Collider Col;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,7 +17,6 @@ public class ColDustbinLevel2 : MonoBehaviour
     IEnumerator OnTriggerEnter(Collider col)
     {
         Debug.Log("" + col.tag);
-        Col = col;
 
         if (col.tag == "SandTagC")
         {
@@ -32,7 +26,7 @@ public class ColDustbinLevel2 : MonoBehaviour
             GameObject.Find("Indi1").GetComponent<SpriteRenderer>().enabled = false;
             col.GetComponent<SpriteRenderer>().sortingOrder = 23;
             // Counting and disabling of the sandwich wait for this half-second move to complete.
-            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), .5f).OnComplete(DoneMOve);
+            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), .5f).OnComplete(() => DoneMOve(col));
 
         }
         if (col.tag == "EggBlack")
@@ -48,7 +42,7 @@ public class ColDustbinLevel2 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().sortingOrder = 23;
             col.transform.DOLocalMove(new Vector2(-2.3f, -1.46f), .5f);
            
-            StartCoroutine(EggMove());
+            StartCoroutine(EggMove(col));
 
         }
         if (col.tag == "MeatBlack")
@@ -98,10 +92,9 @@ public class ColDustbinLevel2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses Col after a delay, so a later item entering the bin within half a second becomes the
-    /// one removed and counted.
+    /// Removes and counts the egg that entered the bin, after half a second.
     /// </summary>
-    IEnumerator EggMove()
+    IEnumerator EggMove(Collider Col)
     {
         ralsanix.elnerex.click();
         yield return new WaitForSeconds(.5f);
@@ -120,7 +113,7 @@ public class ColDustbinLevel2 : MonoBehaviour
     /// Tween completion callback for SandTagC items: counts the sandwich in Sandvichnumber and
     /// removes it after two seconds.
     /// </summary>
-    void DoneMOve()
+    void DoneMOve(Collider Col)
     {
         Col.GetComponent<Rigidbody>().isKinematic = false;
         Col.transform.DOScale(new Vector2(0f, 0f), 2f);

@@ -10,12 +10,6 @@ using ralsanix;
 /// </summary>
 public class ColDustbinLevel3 : MonoBehaviour
 {
-    /// <summary>
-    /// Last collider that entered; EggMove and DoneMOve act on this, so a second item entering
-    /// before they run redirects them to the newer item.
-    /// </summary>
-    private Collider A;
-
     void Start()
     {
 
@@ -29,7 +23,6 @@ public class ColDustbinLevel3 : MonoBehaviour
     IEnumerator OnTriggerEnter(Collider col)
     {
         Debug.Log("" + col.tag);
-        A = col;
 
         if (col.tag == "SandTagC")
         {
@@ -42,7 +35,7 @@ public class ColDustbinLevel3 : MonoBehaviour
             col.GetComponent<SpriteRenderer>().sortingOrder = 23;
             // Cleanup is deferred to DoneMOve so the item finishes its half-second slide into the
             // bin before it starts shrinking.
-            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), 0.5f, false).OnComplete(DoneMOve);
+            col.transform.DOLocalMove(new Vector2(2.3f, -1.7f), 0.5f, false).OnComplete(() => DoneMOve(col));
 
         }
         if(col.tag== "EggBlack")
@@ -58,7 +51,7 @@ public class ColDustbinLevel3 : MonoBehaviour
             // Cleanup for the egg waits in EggMove for the same half second as this move.
             col.transform.DOLocalMove(new Vector2(-2.3f, -1.46f), 0.5f, false);
 
-            StartCoroutine(EggMove());
+            StartCoroutine(EggMove(col));
         }
         if(col.tag== "MeatBlack")
         {
@@ -112,10 +105,10 @@ public class ColDustbinLevel3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs half a second after the egg starts moving, then disposes of it through A and brings the
+    /// Runs half a second after the egg starts moving, then disposes of that egg and brings the
     /// egg bowl on screen one second later.
     /// </summary>
-    IEnumerator EggMove()
+    IEnumerator EggMove(Collider A)
     {
         elnerex.click();
         yield return new WaitForSeconds(0.5f);
@@ -130,10 +123,9 @@ public class ColDustbinLevel3 : MonoBehaviour
         GameManager.Instance.paneggf++;
     }
     /// <summary>
-    /// OnComplete callback for the SandTagC move; uses A rather than the tweened collider, so it
-    /// assumes no other item entered during the move.
+    /// OnComplete callback for the SandTagC move: disposes of the item that moved.
     /// </summary>
-    void DoneMOve()
+    void DoneMOve(Collider A)
     {
 
         A.GetComponent<Rigidbody>().isKinematic = false;

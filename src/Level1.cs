@@ -234,7 +234,7 @@ public class Level1 : MonoBehaviour
         
             for (int i = 0; i < 1; i++)
             {
-                SandFinal[GameManager.Instance.countmeat].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
+                MeatFInal[GameManager.Instance.countmeat].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
                 
             }
         
@@ -264,7 +264,7 @@ public class Level1 : MonoBehaviour
 
         for (int i = 0; i < 1; i++)
         {
-            SandFinal[GameManager.Instance.Sand1count].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
+            SandFinal1[GameManager.Instance.Sand1count].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
         }
 
     }

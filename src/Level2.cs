@@ -266,7 +266,7 @@ public class Level2 : MonoBehaviour
 
         for (int i = 0; i < 1; i++)
         {
-            SandFinal[GameManager.Instance.countmeat].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
+            MeatFInal[GameManager.Instance.countmeat].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
 
 
         }
@@ -297,7 +297,7 @@ public class Level2 : MonoBehaviour
 
         for (int i = 0; i < 1; i++)
         {
-            SandFinal[GameManager.Instance.Sand1count].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
+            SandFinal1[GameManager.Instance.Sand1count].transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().Play();
 
 
         }

@@ -186,7 +186,7 @@ public class Level3 : MonoBehaviour
         MeatFInal[GameManager.Instance.countmeat].gameObject.GetComponent<SpriteRenderer>().sprite = Meatss[2];
         for (int j = 0; j < 1; j++)
         {
-            SandFinal[GameManager.Instance.countmeat].transform.GetChild(j).gameObject.GetComponent<ParticleSystem>().Play();
+            MeatFInal[GameManager.Instance.countmeat].transform.GetChild(j).gameObject.GetComponent<ParticleSystem>().Play();
         }
     }
     public void SandFirst()
@@ -209,7 +209,7 @@ public class Level3 : MonoBehaviour
         SandFinal1[GameManager.Instance.Sand1count].gameObject.GetComponent<SpriteRenderer>().sprite = Sand1[2];
         for (int j = 0; j < 1; j++)
         {
-            SandFinal[GameManager.Instance.Sand1count].transform.GetChild(j).gameObject.GetComponent<ParticleSystem>().Play();
+            SandFinal1[GameManager.Instance.Sand1count].transform.GetChild(j).gameObject.GetComponent<ParticleSystem>().Play();
         }
 
     }

@@ -38,6 +38,8 @@ namespace Tests
             Assert.Same(sprites[2], bread.GetComponent<SpriteRenderer>().sprite);
 
             Drag(bread, Game.Find("Dustbin"));
+            var passing = Game.Find("Item2");
+            Drag(passing, Game.Find("Dustbin"));
             Wait(0.3f);
             Assert.Equal(0, GameManager.Instance.Sandvichnumber);
             Wait(0.3f);
@@ -46,6 +48,24 @@ namespace Tests
             Assert.Equal("SandTagA", Game.Item(script, "SandFinal", 1).tag);
             Wait(2f);
             Assert.True(bread == null);
+            Assert.True(passing != null);
+        }
+
+        [Fact]
+        public void Burnt_meat_and_top_bread_smoke_on_the_pan()
+        {
+            var script = Game.Level(3);
+            script.SendMessage("MeatFirst");
+            script.SendMessage("SandFirst");
+            var meat = Game.Item(script, "MeatFInal", 0);
+            var top = Game.Item(script, "SandFinal1", 0);
+            Drag(top, Game.Find("Pan"));
+            Drag(meat, Game.Find("Pan"));
+            Wait(9.7f);
+            Assert.Equal("MeatBlack SandBlack", meat.tag + " " + top.tag);
+            Assert.True(meat.transform.GetChild(0).GetComponent<ParticleSystem>().isPlaying);
+            Assert.True(top.transform.GetChild(0).GetComponent<ParticleSystem>().isPlaying);
+            Assert.False(Game.Item(script, "SandFinal", 0).transform.GetChild(0).GetComponent<ParticleSystem>().isPlaying);
         }
 
         [Theory]
