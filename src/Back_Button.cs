@@ -12,8 +12,7 @@ public class Back_Button : MonoBehaviour
 
     void Update()
     {
-        // GetKey stays true while the key is held, so the tween is restarted every frame.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             iTween.ScaleTo(exit, iTween.Hash(new object[]
                 { "x", 1f, "y", 1f, "z", 1f, "islocal", true, "easetype", iTween.EaseType.easeInOutBounce, "time", 1f }));

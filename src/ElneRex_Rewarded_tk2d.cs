@@ -90,8 +90,8 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
     }
     void Update()
     {
-        // The collider check is only a null test on the component cached in Start.
-        if (myBoxCollider)
+        // Once the item is unlocked its video icon is gone, and there is nothing left to show.
+        if (myBoxCollider && videoIcon)
         {
             adAvailable = Advertisement.IsReady(placementId);
 
@@ -132,6 +132,11 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
                 Debug.LogError("---------------------------------Video failed to show-------------------------------------");
                 break;
         }
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
     }
 
     //Google Ads Handlers

@@ -76,12 +76,19 @@ public class ExitPopUp : MonoBehaviour {
     public void rateButton()
     {   
         buttonAudioSource.PlayOneShot(buttonClickSound);
-        // The Android URL is used on every platform. The iOS fields are not read here.
+#if UNITY_IOS
+        Application.OpenURL (RateUs_iOS);
+#else
         Application.OpenURL (RateUs_Android);
+#endif
     }
 
     public void moreFunButton()
     {   buttonAudioSource.PlayOneShot(buttonClickSound);
+#if UNITY_IOS
+        Application.OpenURL(MoreFun_iOS);
+#else
         Application.OpenURL(MoreFun_Android);
+#endif
     }
 }

@@ -17,7 +17,7 @@ namespace UnityEngine
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
         internal static int frame;
         static Action<string> loader;
         internal static string pendingScene;
@@ -35,7 +35,7 @@ namespace UnityEngine
         /// <summary>Makes an object (and what is put under it) a prefab: kept out of the scene.</summary>
         public static GameObject Prefab(GameObject go) { go.asset = true; return go; }
 
-        public static void KeyDown(KeyCode key) { keys.Add(key); }
+        public static void KeyDown(KeyCode key) { if (keys.Add(key)) keysDown.Add(key); }
         public static void KeyUp(KeyCode key) { keys.Remove(key); }
         public static void MouseDown(Vector3 screenPoint) { Input.mousePosition = screenPoint; pressPending = true; }
         public static void MouseMove(Vector3 screenPoint) { Input.mousePosition = screenPoint; }
@@ -61,6 +61,7 @@ namespace UnityEngine
             iTween.UpdateAll();
             Triggers();
             DestroyDue();
+            keysDown.Clear();
             if (pendingScene != null) LoadScene();
         }
 
@@ -254,13 +255,22 @@ namespace UnityEngine
             if (obj is GameObject go)
             {
                 foreach (var child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
-                foreach (var c in go.components) c.destroyed = true;
+                foreach (var c in go.components.ToArray()) { Destroyed(c); c.destroyed = true; }
                 go.transform.m_parent?.children.Remove(go.transform);
                 objects.Remove(go);
             }
             else if (obj is Component c)
+            {
+                Destroyed(c);
                 c.go.components.Remove(c);
+            }
             obj.destroyed = true;
+        }
+
+        /// <summary>Unity's OnDestroy, for a behaviour that had awoken.</summary>
+        static void Destroyed(Component c)
+        {
+            if (c is MonoBehaviour mb && mb.awoken) Call(mb, "OnDestroy", null);
         }
 
         // ---- scenes ----

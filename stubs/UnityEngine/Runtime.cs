@@ -40,6 +40,7 @@ namespace UnityEngine
     {
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKey(KeyCode key) { return Engine.keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return Engine.keysDown.Contains(key); }
     }
 
     public static class Cursor
