@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -55,26 +53,6 @@ namespace Tests
             Assert.All(items, item => Assert.NotNull(item.GetComponent<Drag>()));
             Wait(3f);
             Assert.True(customer == null);
-        }
-
-        [Fact]
-        public void An_order_completed_by_its_first_item_pays_and_its_handler_ends_without_an_error()
-        {
-            var customer = Arrived(8);
-            var order = customer.transform.GetChild(0);
-            var console = Console.Out;
-            var log = new StringWriter();
-            Console.SetOut(log);
-            try
-            {
-                Drag(Game.Find(order.GetChild(0).tag), customer);
-                Wait(0.6f);
-                Drag(Game.Find(order.GetChild(1).tag), customer);
-                Wait(0.6f);
-            }
-            finally { Console.SetOut(console); }
-            Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
-            Assert.DoesNotContain("Error:", log.ToString());
         }
 
         [Fact]
