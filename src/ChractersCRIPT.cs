@@ -7,13 +7,13 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// A customer wanting two items. A and B mark the two item slots as served, and C marks the special
-/// "TagMain" item.
+/// A customer wanting two items. firstMatch and secondMatch mark the two item slots as served, and
+/// mainMatch marks the special "TagMain" item.
 /// </summary>
 public class ChractersCRIPT : MonoBehaviour
 {
     // Global variables 
-    bool A, B, C, MainClose;
+    bool firstMatch, secondMatch, mainMatch, MainClose;
     int chracterCount;
     bool checkOtherChracter;
     int AA;
@@ -21,8 +21,8 @@ public class ChractersCRIPT : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
 
     }
     /// <summary>
@@ -89,7 +89,7 @@ public class ChractersCRIPT : MonoBehaviour
         if (col.tag == transform.GetChild(0).transform.GetChild(1).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
             // The item loses Drag and is parked at DFT, hidden. After 0.5 s it is shown again with
             // a new Drag, so it can be reused.
@@ -103,7 +103,7 @@ public class ChractersCRIPT : MonoBehaviour
 
                 // The customer leaves only once both slots are served. AddNumber pays 5 coins when
                 // the slide starts.
-                if (A == true && B == true)
+                if (firstMatch == true && secondMatch == true)
                 {
                     gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                     for (int i = 0; i < 3; i++)
@@ -115,8 +115,8 @@ public class ChractersCRIPT : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Destroy(gameObject, 3f);
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
             }
 
@@ -128,10 +128,10 @@ public class ChractersCRIPT : MonoBehaviour
 
         else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
-            // The special item is consumed, not returned. It sets C instead of B.
+            // The special item is consumed, not returned. It sets mainMatch instead of secondMatch.
             if (col.tag == "TagMain")
             {
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                 elnerex.click();
                 gameObject.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -141,7 +141,7 @@ public class ChractersCRIPT : MonoBehaviour
             {
 
                 elnerex.click();
-                B = true;
+                secondMatch = true;
                 Debug.Log("Match2");
                 Destroy(col.GetComponent<Drag>());
                 col.transform.position = GameManager.Instance.DFT;
@@ -150,7 +150,7 @@ public class ChractersCRIPT : MonoBehaviour
                 if (GameManager.Instance.MainClose == false)
                 {
 
-                    if (A == true && B == true)
+                    if (firstMatch == true && secondMatch == true)
                     {
                         gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                         for (int i = 0; i < 3; i++)
@@ -162,8 +162,8 @@ public class ChractersCRIPT : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Destroy(gameObject, 3f);
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
                     }
                 }
 
@@ -205,11 +205,11 @@ public class ChractersCRIPT : MonoBehaviour
     {
         // The special order is done. The popup reveals two marks if no customer has passed and
         // three otherwise. FinalAdd pays 20 coins.
-        if (A == true && C == true)
+        if (firstMatch == true && mainMatch == true)
         {
             GameManager.Instance.MainClose = true;
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2f).SetEase(Ease.OutBack).SetDelay(0.5f);
             if (GameManager.Instance.Chractercount == 0)
             {

@@ -12,17 +12,17 @@ public class ChractersCRIPT10 : MonoBehaviour
 {
 
     /// <summary>
-    /// A and B record the two ordered items as delivered; C records the main item. A and B are
-    /// cleared after each serve.
+    /// firstMatch and secondMatch record the two ordered items as delivered; mainMatch records the
+    /// main item. firstMatch and secondMatch are cleared after each serve.
     /// </summary>
-    private bool A,B,C,MainClose; //For DRrag
+    private bool firstMatch,secondMatch,mainMatch,MainClose; //For DRrag
     private int chracterCount;
     private bool checkOtherChracter;
 
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
 
     public void BarDel()
@@ -90,15 +90,15 @@ public class ChractersCRIPT10 : MonoBehaviour
         if (col.tag == transform.GetChild(0).transform.GetChild(1).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             
 
             elnerex.click();
-            // When the level is closed, item 1 still sets A (which Update uses for the final
+            // When the level is closed, item 1 still sets firstMatch (which Update uses for the final
             // serve), but the item keeps its Drag component and stays in place.
             if (!GameManager.Instance.MainClose)
             {
-                if (A == true && B == true)
+                if (firstMatch == true && secondMatch == true)
                 {
                     // Coins are added when the exit move starts; the counter only advances when
                     // the move completes.
@@ -113,8 +113,8 @@ public class ChractersCRIPT10 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
                 // The Drag component is removed and re-added so the dropped item cannot be dragged
                 // during its reset to DFT.
@@ -133,11 +133,11 @@ public class ChractersCRIPT10 : MonoBehaviour
         else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
             // The main item is consumed (destroyed), not reset. Completion is handled in Update
-            // when A is also set.
+            // when firstMatch is also set.
             if (col.tag == "TagMain")
             {
 
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                 elnerex.click();
 
@@ -148,12 +148,12 @@ public class ChractersCRIPT10 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                 
                 elnerex.click();
                 if (!GameManager.Instance.MainClose)
                 {
-                    if (A == true && B == true)
+                    if (firstMatch == true && secondMatch == true)
                     {
                         transform.gameObject.transform.DOMoveX(8, 2).OnStart(() => AddNumber()).OnComplete(CompleteMove);
                         for (int i = 0; i < 3; i++)
@@ -166,8 +166,8 @@ public class ChractersCRIPT10 : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
                     }
                 }
                 Debug.Log("Match2");
@@ -212,10 +212,10 @@ public class ChractersCRIPT10 : MonoBehaviour
     {
         // The main item plus item 1 ends the level. The flags are cleared first so that this block
         // runs only once.
-        if (A & C)
+        if (firstMatch & mainMatch)
         {
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1f, 1f, 1f), 2f).SetEase(Ease.OutBounce).SetDelay(0.5f);
             // A customer sent away unserved costs the third star.

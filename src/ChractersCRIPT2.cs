@@ -10,14 +10,14 @@ using ralsanix;
 public class ChractersCRIPT2 : MonoBehaviour
 {
 
-    private bool A,B,C,MainClose; //For DRrag
+    private bool firstMatch,secondMatch,mainMatch,MainClose; //For DRrag
     private int chracterCount;
     private bool checkOtherChracter;
 
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
 
     /// <summary>
@@ -76,18 +76,18 @@ public class ChractersCRIPT2 : MonoBehaviour
         if(col.tag == transform.GetChild(0).transform.GetChild(1).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
             col.transform.position = GameManager.Instance.DFT;
             col.GetComponent<SpriteRenderer>().enabled = false;
             this.gameObject.transform.GetChild(0).transform.GetChild(1).gameObject.GetComponent<SpriteRenderer>().enabled = false;
-            // A serve needs both flags: A from the child-1 item and B from the child-0 item, in
-            // either order.
+            // A serve needs both flags: firstMatch from the child-1 item and secondMatch from the
+            // child-0 item, in either order.
             if(GameManager.Instance.MainClose==false)
             {
-                if (A == true && B == true)
+                if (firstMatch == true && secondMatch == true)
                 {
 
                     transform.gameObject.transform.DOMoveX(8, 2).OnStart(() => AddNumber()).OnComplete(CompleteMove);
@@ -101,8 +101,8 @@ public class ChractersCRIPT2 : MonoBehaviour
                     Destroy(gameObject.GetComponent<BoxCollider>());
                     Destroy(gameObject, 3f);
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
             }
             yield return new WaitForSeconds(0.5f);
@@ -111,11 +111,12 @@ public class ChractersCRIPT2 : MonoBehaviour
         }
         else if (col.tag == transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
-            // The main item is consumed here, and Update finishes the level once A is also set.
+            // The main item is consumed here, and Update finishes the level once firstMatch is also
+            // set.
             if (col.tag == "TagMain")
             {
 
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                
                 elnerex.click();
@@ -124,7 +125,7 @@ public class ChractersCRIPT2 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                 
                 elnerex.click();
                 Debug.Log("Match2");
@@ -134,7 +135,7 @@ public class ChractersCRIPT2 : MonoBehaviour
                 transform.gameObject.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 if (GameManager.Instance.MainClose == false)
                 {
-                    if (A == true && B == true)
+                    if (firstMatch == true && secondMatch == true)
                     {
                         transform.gameObject.transform.DOMoveX(8, 2).OnStart(() => AddNumber()).OnComplete(CompleteMove);
                         for (int i = 0; i < 3; i++)
@@ -151,8 +152,8 @@ public class ChractersCRIPT2 : MonoBehaviour
                         Destroy(gameObject.GetComponent<BoxCollider>());
                         Destroy(gameObject, 3f);
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
                     }
                 }
                 yield return new WaitForSeconds(0.5f);
@@ -196,10 +197,10 @@ public class ChractersCRIPT2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (A & C)
+        if (firstMatch & mainMatch)
         {
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1f, 1f, 1f), 2f).SetEase(Ease.OutBounce).SetDelay(0.5f);
             //PopUp

@@ -4,23 +4,24 @@ using DG.Tweening;
 using UnityEngine;
 using ralsanix;
 /// <summary>
-/// Customer on a level that wants two side items and a main dish. Flag A marks the item matching
-/// child 0/1 and B the item matching child 0/0; C marks the main dish. A and B together serve the
-/// customer; A and C together end the round from Update.
+/// Customer on a level that wants two side items and a main dish. Flag firstMatch marks the item
+/// matching child 0/1 and secondMatch the item matching child 0/0; mainMatch marks the main dish.
+/// firstMatch and secondMatch together serve the customer; firstMatch and mainMatch together end
+/// the round from Update.
 /// </summary>
 public class ChractersCRIPT3 : MonoBehaviour
 {
-    bool A;
-    bool B;
-    bool C;
+    bool firstMatch;
+    bool secondMatch;
+    bool mainMatch;
     bool MainClose;
     int chracterCount;
     bool checkOtherChracter;
     // Start is called before the first frame update
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
     /// <summary>
     /// Sends this customer off unserved. The tween's OnStart runs done, which counts one more
@@ -49,7 +50,8 @@ public class ChractersCRIPT3 : MonoBehaviour
         // array holds a live entry at index 0.
         Level3.instance.chracter[0].transform.DOMoveX(8, 3).OnStart(done);
         Destroy(Level3.instance.chracter[0].GetComponent<BoxCollider>());
-        // MainClose stops later A and B matches from paying coins or moving another customer.
+        // MainClose stops later firstMatch and secondMatch matches from paying coins or moving
+        // another customer.
         GameManager.Instance.MainClose = true;
         Destroy(GameObject.Find("Indi2"));
         Destroy(GameObject.Find("Indi3"));
@@ -79,11 +81,11 @@ public class ChractersCRIPT3 : MonoBehaviour
         if (col.tag == (this.transform.GetChild(0).transform.GetChild(1)).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             if (!GameManager.Instance.MainClose)
             {
                 // Checked here and again in the second branch because either item may arrive last.
-                if (A && B)
+                if (firstMatch && secondMatch)
                 {
                     for (int i = 0; i < 3; i++)
                     {
@@ -95,10 +97,11 @@ public class ChractersCRIPT3 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    // Reset so the same pair cannot pay twice. A stays false afterwards, so a
-                    // later main dish will not reach the A and C check in Update.
-                    A = false;
-                    B = false;
+                    // Reset so the same pair cannot pay twice. firstMatch stays false afterwards,
+                    // so a later main dish will not reach the firstMatch and mainMatch check in
+                    // Update.
+                    firstMatch = false;
+                    secondMatch = false;
 
                 }
 
@@ -121,7 +124,7 @@ public class ChractersCRIPT3 : MonoBehaviour
             // recycled to DFT.
             if (col.tag == "TagMain")
             {
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                 elnerex.click();
                 (this.transform.GetChild(0).transform.GetChild(0)).gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -134,8 +137,8 @@ public class ChractersCRIPT3 : MonoBehaviour
                 Debug.Log("Match2");
                 if (!GameManager.Instance.MainClose)
                 {
-                    B = true;
-                    if (A && B)
+                    secondMatch = true;
+                    if (firstMatch && secondMatch)
                     {
                         for (int i = 0; i < 3; i++)
                         {
@@ -147,8 +150,8 @@ public class ChractersCRIPT3 : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
 
                     }
                 }
@@ -196,12 +199,12 @@ public class ChractersCRIPT3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Polled each frame because A and C are set in different trigger events. Both are cleared
-        // first so the block runs once.
-        if (A == true && C == true)
+        // Polled each frame because firstMatch and mainMatch are set in different trigger events.
+        // Both are cleared first so the block runs once.
+        if (firstMatch == true && mainMatch == true)
         {
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2.0f).SetEase(Ease.OutBounce).SetDelay(0.5f);
             // With no customers yet counted, only the first two result markers are shown;

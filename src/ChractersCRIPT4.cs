@@ -9,17 +9,17 @@ using ralsanix;
 /// </summary>
 public class ChractersCRIPT4 : MonoBehaviour
 {
-    bool A;
-    bool B;
-    bool C;
+    bool firstMatch;
+    bool secondMatch;
+    bool mainMatch;
     bool MainClose;
     int chracterCount;
     bool checkOtherChracter;
     // Start is called before the first frame update
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
     public void BarDel()
     {
@@ -74,7 +74,7 @@ public class ChractersCRIPT4 : MonoBehaviour
         if (col.tag == (this.transform.GetChild(0).transform.GetChild(1)).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
 
             Destroy(col.GetComponent<Drag>());
@@ -83,7 +83,7 @@ public class ChractersCRIPT4 : MonoBehaviour
             (this.transform.GetChild(0).transform.GetChild(1)).gameObject.GetComponent<SpriteRenderer>().enabled = false;
             if (!GameManager.Instance.MainClose)
             {
-                if (A && B)
+                if (firstMatch && secondMatch)
                 {
                     gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                     for (int i = 0; i < 3; i++)
@@ -95,8 +95,8 @@ public class ChractersCRIPT4 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
 
                 }
 
@@ -109,7 +109,7 @@ public class ChractersCRIPT4 : MonoBehaviour
         {
             if (col.tag == "TagMain")
             {
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                 elnerex.click();
                 (this.transform.GetChild(0).transform.GetChild(0)).gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -117,9 +117,9 @@ public class ChractersCRIPT4 : MonoBehaviour
             }
             else
             {
-                // B is set before the MainClose check here, so it stays true after the round
-                // closes, unlike in ChractersCRIPT3.
-                B = true;
+                // secondMatch is set before the MainClose check here, so it stays true after the
+                // round closes, unlike in ChractersCRIPT3.
+                secondMatch = true;
                 elnerex.click();
                 Debug.Log("Match2");
                 Destroy(col.GetComponent<Drag>());
@@ -128,7 +128,7 @@ public class ChractersCRIPT4 : MonoBehaviour
                 (this.transform.GetChild(0).transform.GetChild(0)).gameObject.GetComponent<SpriteRenderer>().enabled = false;
                 if (!GameManager.Instance.MainClose)
                 {
-                    if (A && B)
+                    if (firstMatch && secondMatch)
                     {
                         gameObject.transform.DOMoveX(8, 2).OnStart(AddNumber).OnComplete(CompleteMove);
                         for (int i = 0; i < 3; i++)
@@ -140,8 +140,8 @@ public class ChractersCRIPT4 : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
 
                     }
 
@@ -186,10 +186,10 @@ public class ChractersCRIPT4 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (A == true && C == true)
+        if (firstMatch == true && mainMatch == true)
         {
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2.0f).SetEase(Ease.OutBounce).SetDelay(0.5f);
             if (GameManager.Instance.Chractercount == 0)

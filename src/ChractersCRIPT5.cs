@@ -6,18 +6,19 @@ using UnityEngine.UI;
 using ralsanix;
 /// <summary>
 /// Customer that needs two side items (child 0's children 1 and 0) before it leaves paid, or takes
-/// the main item to end the level; A, B and C record which of them have been delivered.
+/// the main item to end the level; firstMatch, secondMatch and mainMatch record which of them have
+/// been delivered.
 /// </summary>
 public class ChractersCRIPT5 : MonoBehaviour
 {
-    bool A, B,C;
+    bool firstMatch, secondMatch,mainMatch;
     bool MainClose;
     int chracterCount;
     bool checkOtherChracter;
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
    
     public void BarDel()
@@ -87,16 +88,16 @@ public class ChractersCRIPT5 : MonoBehaviour
         if (col.tag == this.transform.GetChild(0).transform.GetChild(1).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
             // Drag is removed so the item cannot be dragged while it is hidden and sent back; it
             // is added again after the wait.
             Destroy(col.GetComponent<Drag>());
             if (!GameManager.Instance.MainClose)
             {
-                // Only the delivery that completes the pair pays; A and B are reset so a later
-                // pair starts from none.
-                if (A && B)
+                // Only the delivery that completes the pair pays; firstMatch and secondMatch are
+                // reset so a later pair starts from none.
+                if (firstMatch && secondMatch)
                 {
                     this.gameObject.transform.DOMoveX(8, 2).OnComplete(() => CompleteMove()).OnStart(() => AddNumber());
                     for (int i = 0; i < 3; i++)
@@ -108,8 +109,8 @@ public class ChractersCRIPT5 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent< Animator >().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
             }
             // The item goes back to DFT to be reused rather than destroyed.
@@ -122,10 +123,10 @@ public class ChractersCRIPT5 : MonoBehaviour
             }
         else if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
-            // TagMain is the main item: it is destroyed, not returned, and sets C so Update can
-            // end the level once A is also set.
+            // TagMain is the main item: it is destroyed, not returned, and sets mainMatch so
+            // Update can end the level once firstMatch is also set.
             if(col.tag== "TagMain")
-            {C = true;
+            {mainMatch = true;
                
                 Destroy(col.gameObject);
                 elnerex.click();
@@ -137,14 +138,14 @@ public class ChractersCRIPT5 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                 elnerex.click();
                 Debug.Log("Match2");
                 Destroy(col.GetComponent<Drag>());
 
                 if (!GameManager.Instance.MainClose)
                 {
-                    if (A && B)
+                    if (firstMatch && secondMatch)
                     {
                         this.gameObject.transform.DOMoveX(8, 2).OnComplete(() => CompleteMove()).OnStart(() => AddNumber());
                         for (int i = 0; i < 3; i++)
@@ -156,8 +157,8 @@ public class ChractersCRIPT5 : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
                     }
                 }
                 col.transform.position = GameManager.Instance.DFT;
@@ -206,13 +207,13 @@ public class ChractersCRIPT5 : MonoBehaviour
     void Update()
     {
         
-        // The main item ends the level only after the first side item (A) has also arrived; both
-        // flags are cleared so this block runs once.
-        if (A & C)
+        // The main item ends the level only after the first side item (firstMatch) has also
+        // arrived; both flags are cleared so this block runs once.
+        if (firstMatch & mainMatch)
         {
            
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
            GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2).SetEase(Ease.OutElastic).SetDelay(0.5f);
             // A customer sent away unserved costs the third star.

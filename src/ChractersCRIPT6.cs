@@ -11,14 +11,14 @@ using ralsanix;
 /// </summary>
 public class ChractersCRIPT6 : MonoBehaviour
 {
-    bool A, B,C;
+    bool firstMatch, secondMatch,mainMatch;
     bool MainClose;
     int chracterCount;
     bool checkOtherChracter;
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
    
     public void BarDel()
@@ -79,14 +79,14 @@ public class ChractersCRIPT6 : MonoBehaviour
         if (col.tag == this.transform.GetChild(0).transform.GetChild(1).gameObject.tag)
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
             // Once MainClose is set the item is still taken and returned, but the customer no
             // longer leaves or pays.
             if (!GameManager.Instance.MainClose)
             {
-                if (A && B)
+                if (firstMatch && secondMatch)
                 {
                     this.gameObject.transform.DOMoveX(8, 2).OnComplete(() => CompleteMove()).OnStart(() => AddNumber());
                     for (int i = 0; i < 3; i++)
@@ -100,8 +100,8 @@ public class ChractersCRIPT6 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
             }
             col.transform.position = GameManager.Instance.DFT;
@@ -113,10 +113,10 @@ public class ChractersCRIPT6 : MonoBehaviour
             }
         else if(col.tag== this.transform.GetChild(0).transform.GetChild(0).gameObject.tag)
         {
-            // Main item: the customer does not leave here; Update ends the level when A and C are
-            // both set.
+            // Main item: the customer does not leave here; Update ends the level when firstMatch
+            // and mainMatch are both set.
             if(col.tag== "TagMain")
-            {C = true;
+            {mainMatch = true;
                
                 Destroy(col.gameObject);
                 elnerex.click();
@@ -128,16 +128,16 @@ public class ChractersCRIPT6 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                 elnerex.click();
                 Debug.Log("Match2");
                 Destroy(col.GetComponent<Drag>());
 
-                // Reaching a full A and B pair from this branch pays the same 5 coins as the first
-                // branch.
+                // Reaching a full firstMatch and secondMatch pair from this branch pays the same 5
+                // coins as the first branch.
                 if (!GameManager.Instance.MainClose)
                 {
-                    if (A && B)
+                    if (firstMatch && secondMatch)
                     {
                         this.gameObject.transform.DOMoveX(8, 2).OnComplete(() => CompleteMove()).OnStart(() => AddNumber());
                         for (int i = 0; i < 3; i++)
@@ -149,8 +149,8 @@ public class ChractersCRIPT6 : MonoBehaviour
                         GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                         Destroy(this.gameObject, 3f);
                         Debug.Log("ConditionTrue");
-                        A = false;
-                        B = false;
+                        firstMatch = false;
+                        secondMatch = false;
                     }
                 }
                 col.transform.position = GameManager.Instance.DFT;
@@ -200,12 +200,12 @@ public class ChractersCRIPT6 : MonoBehaviour
     {
         
         // Ends the level once the first side item and the main item have both been delivered;
-        // clearing A and C stops a repeat.
-        if (A & C)
+        // clearing firstMatch and mainMatch stops a repeat.
+        if (firstMatch & mainMatch)
         {
            
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
            GameManager.Instance.MainClose = true;
             GameObject.Find("PopUpFinal").transform.DOScale(new Vector3(1, 1, 1), 2).SetEase(Ease.OutElastic).SetDelay(0.5f);
             // A customer sent away unserved costs the third star.

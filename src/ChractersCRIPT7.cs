@@ -5,22 +5,23 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ralsanix;
 /// <summary>
-/// Customer script for a serving level: A and B track the two side orders, C the main order; each
-/// flag is set when a dragged item's tag matches the corresponding request child.
+/// Customer script for a serving level: firstMatch and secondMatch track the two side orders,
+/// mainMatch the main order; each flag is set when a dragged item's tag matches the corresponding
+/// request child.
 /// </summary>
 public class ChractersCRIPT7 : MonoBehaviour
 {
-    private bool A;
-    private bool B;
-    private bool C;
+    private bool firstMatch;
+    private bool secondMatch;
+    private bool mainMatch;
     private bool MainClose;
     private int chracterCount;
     private bool checkOtherChracter;
     // Use this for initialization
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
     /// <summary>
     /// Sends this customer off unserved: the exit move's start counts them as unsatisfied and asks
@@ -92,19 +93,20 @@ public class ChractersCRIPT7 : MonoBehaviour
     IEnumerator OnTriggerEnter(Collider col)
     {
 
-        // Child 0 holds the request icons; the tag of icon 1 marks the side order that sets A.
+        // Child 0 holds the request icons; the tag of icon 1 marks the side order that sets
+        // firstMatch.
         if (col.tag == transform.GetChild(0).transform.GetChild(1).gameObject.tag)
 
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
             // Drag is removed now and added back after the wait, so the item cannot be picked up
             // while it is hidden.
             Destroy(col.GetComponent<Drag>());
 
             // Pays only once both side orders arrive, and only while the level is still open.
-            if (!GameManager.Instance.MainClose && A && B == true)
+            if (!GameManager.Instance.MainClose && firstMatch && secondMatch == true)
             {
                 // AddNumber pays 5 coins as the move starts; CompleteMove counts the customer only
                 // after the 2 second walk ends.
@@ -118,8 +120,8 @@ public class ChractersCRIPT7 : MonoBehaviour
                 GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                 GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                 Debug.Log("ConditionTrue");
-                A = false;
-                B = false;
+                firstMatch = false;
+                secondMatch = false;
             }
             // Sends the item back to the shared start position so the same item can serve the next
             // customer.
@@ -146,7 +148,7 @@ public class ChractersCRIPT7 : MonoBehaviour
         {
             if (col.tag == "TagMain")
             {
-                C = true;
+                mainMatch = true;
                 // The main item is used up, not returned, so only one main order can be served.
                 Destroy(col.gameObject);
                 elnerex.click();
@@ -155,12 +157,12 @@ public class ChractersCRIPT7 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                
                 elnerex.click();
                 Debug.Log("Match2");
                 Destroy(col.GetComponent<Drag>());
-                if (!GameManager.Instance.MainClose && A && B == true)
+                if (!GameManager.Instance.MainClose && firstMatch && secondMatch == true)
                 {
                     transform.gameObject.transform.DOMoveX(8, 2).OnComplete(CompleteMove).OnStart(AddNumber);
                     for (int i = 0; i < 3; i++)
@@ -172,8 +174,8 @@ public class ChractersCRIPT7 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
                 col.transform.position = GameManager.Instance.DFT;
 
@@ -231,14 +233,14 @@ public class ChractersCRIPT7 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Serving the main order takes both A and C, and since A is cleared on every full payout,
-        // the side order has to come first. Checked every frame because the two can arrive in
-        // either order.
-        if (A == true & C == true)
+        // Serving the main order takes both firstMatch and mainMatch, and since firstMatch is
+        // cleared on every full payout, the side order has to come first. Checked every frame
+        // because the two can arrive in either order.
+        if (firstMatch == true & mainMatch == true)
         {
 
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
 
             GameManager.Instance.MainClose = true;
 

@@ -10,17 +10,17 @@ using ralsanix;
 /// </summary>
 public class ChractersCRIPT8 : MonoBehaviour
 {
-    private bool A;
-    private bool B;
-    private bool C;
+    private bool firstMatch;
+    private bool secondMatch;
+    private bool mainMatch;
     private bool MainClose;
     private int chracterCount;
     private bool checkOtherChracter;
     // Use this for initialization
     void Start()
     {
-        A = false;
-        B = false;
+        firstMatch = false;
+        secondMatch = false;
     }
     public void BarDel()
     {
@@ -81,10 +81,10 @@ public class ChractersCRIPT8 : MonoBehaviour
 
         {
             Debug.Log("Match1");
-            A = true;
+            firstMatch = true;
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
-            if (!GameManager.Instance.MainClose && A && B == true)
+            if (!GameManager.Instance.MainClose && firstMatch && secondMatch == true)
             {
                 transform.gameObject.transform.DOMoveX(8, 2).OnComplete(CompleteMove).OnStart(AddNumber);
                 for (int i = 0; i < 3; i++)
@@ -96,8 +96,8 @@ public class ChractersCRIPT8 : MonoBehaviour
                 GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                 GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                 Debug.Log("ConditionTrue");
-                A = false;
-                B = false;
+                firstMatch = false;
+                secondMatch = false;
             }
             col.transform.position = GameManager.Instance.DFT;
 
@@ -117,7 +117,7 @@ public class ChractersCRIPT8 : MonoBehaviour
         {
             if (col.tag == "TagMain")
             {
-                C = true;
+                mainMatch = true;
                 Destroy(col.gameObject);
                 elnerex.click();
                 transform.gameObject.transform.GetChild(0).transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().enabled = false;
@@ -125,13 +125,13 @@ public class ChractersCRIPT8 : MonoBehaviour
             }
             else
             {
-                B = true;
+                secondMatch = true;
                
                 elnerex.click();
                 Debug.Log("Match2");
                 // Here Drag comes off after the payout check rather than before it; either way it
                 // is added back after the wait.
-                if (!GameManager.Instance.MainClose && A && B == true)
+                if (!GameManager.Instance.MainClose && firstMatch && secondMatch == true)
                 {
                     transform.gameObject.transform.DOMoveX(8, 2).OnComplete(CompleteMove).OnStart(AddNumber);
                     for (int i = 0; i < 3; i++)
@@ -143,8 +143,8 @@ public class ChractersCRIPT8 : MonoBehaviour
                     GameObject.Find("CoinFinal").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("CoinFinal").GetComponent<Animator>().enabled = true;
                     Debug.Log("ConditionTrue");
-                    A = false;
-                    B = false;
+                    firstMatch = false;
+                    secondMatch = false;
                 }
                 // Removed before the wait so the item cannot be dragged while hidden.
                 Destroy(col.GetComponent<Drag>());
@@ -208,11 +208,11 @@ public class ChractersCRIPT8 : MonoBehaviour
     {
         // Unlike ChractersCRIPT7, this also clears ChracInst so no further customer is requested
         // after the main order.
-        if (A == true & C == true)
+        if (firstMatch == true & mainMatch == true)
         {
 
-            A = false;
-            C = false;
+            firstMatch = false;
+            mainMatch = false;
             GameManager.Instance.MainClose = true;
             GameManager.Instance.ChracInst = false;
 

@@ -64,9 +64,9 @@ public class ChractersCRIPT9 : MonoBehaviour
         GameManager.Instance.MainClose = true;
         // Covers Indi1 to Indi4; the separate Indi2 and Indi3 finds that follow then find nothing
         // if these were already removed in this frame's lookup order.
-        for (int B = 1; B < 5; B++)
+        for (int j = 1; j < 5; j++)
         {
-            Destroy(GameObject.Find("Indi" + B));
+            Destroy(GameObject.Find("Indi" + j));
         }
         Destroy(GameObject.Find("Indi2"));
         Destroy(GameObject.Find("Indi3"));
