@@ -9,7 +9,7 @@ using DG.Tweening;
 /// </summary>
 public class CollisionScript : MonoBehaviour
 {
-    Collider A, Eg;
+    Collider bread, Eg;
 
     void Start()
     {
@@ -38,7 +38,7 @@ public class CollisionScript : MonoBehaviour
             ralsanix.elnerex.click();
             // Stored for SandvichBake. A second "SandTagA" entry overwrites it, so only the latest
             // bread gets its tag changed.
-            A = col;
+            bread = col;
             Destroy(col.GetComponent<Drag>());
             col.transform.DOMove(new Vector2(-.6299996f, -.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
@@ -160,12 +160,12 @@ public class CollisionScript : MonoBehaviour
     {
         yield return new WaitForSeconds(4);
         FindObjectOfType<Level1>().SandChanges();
-        A.gameObject.AddComponent<Drag>();
-        A.tag = "SandTagB";
+        bread.gameObject.AddComponent<Drag>();
+        bread.tag = "SandTagB";
         yield return new WaitForSeconds(5);
         if (!GameManager.Instance.CheckBlack)
         {
-            A.tag = "SandTagC";
+            bread.tag = "SandTagC";
             FindObjectOfType<Level1>().SandChangesBlack();
         }
     }

@@ -5,7 +5,7 @@ using DG.Tweening;
 
 public class CollisionScriptLevel2 : MonoBehaviour
 {
-    Collider A, Eg;
+    Collider bread, Eg;
 
     void Start()
     {
@@ -33,7 +33,7 @@ public class CollisionScriptLevel2 : MonoBehaviour
         {
 
             ralsanix.elnerex.click();
-            A = col;
+            bread = col;
             col.transform.DOMove(new Vector2(-.6299996f, -.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
             yield return new WaitForSeconds(0.5f);
@@ -149,19 +149,19 @@ public class CollisionScriptLevel2 : MonoBehaviour
         FindObjectOfType<Level2>().PanLast();
     }
     /// <summary>
-    /// Depends on A having been set by the "SandTagA" branch. Cooks after 4 s and burns 5 s later
-    /// unless CheckBlack is set.
+    /// Depends on bread having been set by the "SandTagA" branch. Cooks after 4 s and burns 5 s
+    /// later unless CheckBlack is set.
     /// </summary>
     IEnumerator SandvichBake()
     {
         yield return new WaitForSeconds(4);
         FindObjectOfType<Level2>().SandChanges();
-        A.gameObject.AddComponent<Drag>();
-        A.tag = "SandTagB";
+        bread.gameObject.AddComponent<Drag>();
+        bread.tag = "SandTagB";
         yield return new WaitForSeconds(5);
         if (!GameManager.Instance.CheckBlack)
         {
-            A.tag = "SandTagC";
+            bread.tag = "SandTagC";
             FindObjectOfType<Level2>().SandChangesBlack();
         }
     }

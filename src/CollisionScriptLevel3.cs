@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class CollisionScriptLevel3 : MonoBehaviour
 {
-    private Collider A, Eg;
+    private Collider bread, Eg;
     // Start is called before the first frame update
     void Start()
     {
@@ -35,7 +35,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
         if (col.tag == "SandTagA")
         {
             elnerex.click();
-            A = col;
+            bread = col;
             col.transform.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
             yield return new WaitForSeconds(0.5f);
@@ -151,21 +151,21 @@ public class CollisionScriptLevel3 : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores the bread in A, so a second bread dropped before this finishes replaces A and the
+    /// Bakes the bread field, so a second bread dropped before this finishes replaces it and the
     /// first one is never cooked or burnt here.
     /// </summary>
     IEnumerator SandvichBake()
     {
         yield return new WaitForSeconds(4f);
         FindObjectOfType<Level3>().SandChanges();
-        A.gameObject.AddComponent<Drag>();
-        A.tag = "SandTagB";
+        bread.gameObject.AddComponent<Drag>();
+        bread.tag = "SandTagB";
         yield return new WaitForSeconds(5f);
         // Same nine-second window as the meat: cooked at four seconds, burnt at nine unless the
         // flag was set by then.
         if (!GameManager.Instance.CheckBlack)
         {
-            A.tag = "SandTagC";
+            bread.tag = "SandTagC";
             FindObjectOfType<Level3>().SandChangesBlack();
         }
 
