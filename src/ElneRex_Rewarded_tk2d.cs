@@ -9,7 +9,7 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class ElneRex_Rewarded_tk2d : MonoBehaviour
 {
-    private RewardBasedVideoAd rewardBasedVideo2;
+    private RewardBasedVideoAd rewardBasedVideo;
     public static string rew_id = "YOUR_REWARDED_AD_UNIT_ID";
 
     SpriteRenderer gameObjectRenderer;
@@ -27,9 +27,9 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
 
     void Start()
     {
-        rewardBasedVideo2 = RewardBasedVideoAd.Instance;
+        rewardBasedVideo = RewardBasedVideoAd.Instance;
         // On every load failure another request is made, so loading keeps retrying.
-        rewardBasedVideo2.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
         RequestRewardBasedVideo();
         gameObjectRenderer = GetComponent<SpriteRenderer>();
         myBoxCollider = GetComponent<BoxCollider>();
@@ -54,16 +54,16 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
     private void RequestRewardBasedVideo()
     {
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo2.LoadAd(request, rew_id);
+        rewardBasedVideo.LoadAd(request, rew_id);
         has_requested = true;
     }
 
     void OnMouseDown()
     {
         Debug.Log("Clicked");
-        if (has_requested && rewardBasedVideo2.IsLoaded())
+        if (has_requested && rewardBasedVideo.IsLoaded())
         {
-            rewardBasedVideo2.Show();
+            rewardBasedVideo.Show();
             // The item is unlocked as soon as the AdMob video is shown, not when it finishes.
             UnityEngine.PlayerPrefs.SetInt(gameObject.name, 1);
             Destroy(GetComponent<ElneRex_Rewarded_tk2d>());
@@ -95,7 +95,7 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
         {
             adAvailable = Advertisement.IsReady(placementId);
 
-            if (!adAvailable && !rewardBasedVideo2.IsLoaded())
+            if (!adAvailable && !rewardBasedVideo.IsLoaded())
             {
                 videoIcon.GetComponent<SpriteRenderer>().sprite = lockIcon;
                 // Darkens the item while neither ad network has a video ready.
