@@ -23,9 +23,9 @@ namespace ralsanix
                 { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
-        public static void move(GameObject str, float val_1, float val_2, float t)
+        public static void move(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.MoveTo(obj.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void move_x(string str, float val, float t)
@@ -34,9 +34,9 @@ namespace ralsanix
                 { "x", val, "easetype", iTween.EaseType.linear, "time", t}));
         }
 
-        public static void move_x(GameObject str, float val, float t)
+        public static void move_x(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.MoveTo(obj.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void move_y(string str, float val, float t)
@@ -45,9 +45,9 @@ namespace ralsanix
                 {"y", val, "easetype", iTween.EaseType.linear, "time", t}));
         }
 
-        public static void move_y(GameObject str, float val, float t)
+        public static void move_y(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.MoveTo(obj.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void rotate(string str, float val, float t)
@@ -56,9 +56,9 @@ namespace ralsanix
                 { "z", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
-        public static void rotate(GameObject str, float val, float t)
+        public static void rotate(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.RotateTo(obj.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void rotate_by(string str, float val)
@@ -69,9 +69,9 @@ namespace ralsanix
                 { "z", val, "easetype", iTween.EaseType.linear , "speed",700f,"looptype",iTween.LoopType.loop}));
         }
 
-        public static void rotate_by(GameObject str, float val)
+        public static void rotate_by(GameObject obj, float val)
         {
-            iTween.RotateBy(str.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop }));
+            iTween.RotateBy(obj.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop }));
         }
 
         public static void scale(string str, float val_1, float val_2, float t)
@@ -80,9 +80,9 @@ namespace ralsanix
                 { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
-        public static void scale(GameObject str, float val_1, float val_2, float t)
+        public static void scale(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void scale_x(string str, float val, float t)
@@ -91,9 +91,9 @@ namespace ralsanix
                 { "x", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
-        public static void scale_x(GameObject str, float val, float t)
+        public static void scale_x(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void scale_y(string str, float val, float t)
@@ -102,9 +102,9 @@ namespace ralsanix
                 { "y", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
-        public static void scale_y(GameObject str, float val, float t)
+        public static void scale_y(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t }));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t }));
         }
 
         public static void shake(string str, float val_1, float val_2, float t)
@@ -116,9 +116,9 @@ namespace ralsanix
 
         }
 
-        public static void shake(GameObject str, float val_1, float val_2, float t)
+        public static void shake(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
+            iTween.RotateTo(obj.gameObject, iTween.Hash(new object[] { "x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
 
         }
 
@@ -129,9 +129,9 @@ namespace ralsanix
 
         }
 
-        public static void shake_x(GameObject str, float val, float t)
+        public static void shake_x(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
+            iTween.RotateTo(obj.gameObject, iTween.Hash(new object[] { "x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
 
         }
 
@@ -142,9 +142,9 @@ namespace ralsanix
 
         }
 
-        public static void shake_y(GameObject str, float val, float t)
+        public static void shake_y(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
+            iTween.RotateTo(obj.gameObject, iTween.Hash(new object[] { "y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
 
         }
 
@@ -155,9 +155,9 @@ namespace ralsanix
 
         }
 
-        public static void shake_z(GameObject str, float val, float t)
+        public static void shake_z(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
+            iTween.RotateTo(obj.gameObject, iTween.Hash(new object[] { "z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop }));
 
         }
 
@@ -166,32 +166,32 @@ namespace ralsanix
         /// enabled throws.
         /// </summary>
         public static void col_on(string str) { GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = true; }
-        public static void col_on(GameObject str) { str.gameObject.GetComponent<BoxCollider>().enabled = true; }
+        public static void col_on(GameObject obj) { obj.gameObject.GetComponent<BoxCollider>().enabled = true; }
 
         public static void col_off(string str) { GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = false; }
-        public static void col_off(GameObject str) { str.gameObject.GetComponent<BoxCollider>().enabled = false; }
+        public static void col_off(GameObject obj) { obj.gameObject.GetComponent<BoxCollider>().enabled = false; }
 
         /// <summary>
         /// Disables the 2D Toolkit button so taps no longer fire it, while the collider stays as it
         /// is.
         /// </summary>
         public static void but_off(string str) { GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = false; }
-        public static void but_off(GameObject str) { str.gameObject.GetComponent<tk2dButton>().enabled = false; }
+        public static void but_off(GameObject obj) { obj.gameObject.GetComponent<tk2dButton>().enabled = false; }
 
         public static void but_on(string str) { GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = true; }
-        public static void but_on(GameObject str) { str.gameObject.GetComponent<tk2dButton>().enabled = true; }
+        public static void but_on(GameObject obj) { obj.gameObject.GetComponent<tk2dButton>().enabled = true; }
 
         public static void sprite_on(string str) { GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = true; }
-        public static void sprite_on(GameObject str) { str.gameObject.GetComponent<SpriteRenderer>().enabled = true; }
+        public static void sprite_on(GameObject obj) { obj.gameObject.GetComponent<SpriteRenderer>().enabled = true; }
 
         public static void sprite_off(string str) { GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = false; }
-        public static void sprite_off(GameObject str) { str.gameObject.GetComponent<SpriteRenderer>().enabled = false; }
+        public static void sprite_off(GameObject obj) { obj.gameObject.GetComponent<SpriteRenderer>().enabled = false; }
 
         /// <summary>
         /// Higher sortingOrder draws on top within the same sorting layer.
         /// </summary>
         public static void layer(string str, int n) { GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().sortingOrder = n; }
-        public static void layer(GameObject str, int n) { str.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n; }
+        public static void layer(GameObject obj, int n) { obj.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n; }
 
         public static void particles_1()
         {
@@ -318,9 +318,9 @@ namespace ralsanix
 
         }
 
-        public static void pop_up(GameObject str)
+        public static void pop_up(GameObject obj)
         {
-            iTween.ScaleTo(str, iTween.Hash(new object[]
+            iTween.ScaleTo(obj, iTween.Hash(new object[]
                { "x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f, "looptype", iTween.LoopType.pingPong }));
 
 
@@ -335,9 +335,9 @@ namespace ralsanix
 
         }
 
-        public static void pop_Stop(GameObject str)
+        public static void pop_Stop(GameObject obj)
         {
-            iTween.ScaleTo(str, iTween.Hash(new object[]
+            iTween.ScaleTo(obj, iTween.Hash(new object[]
                { "x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f }));
 
 
