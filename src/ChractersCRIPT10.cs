@@ -258,7 +258,7 @@ public class ChractersCRIPT10 : MonoBehaviour
         {
             GameManager.Instance.MainClose = true;
             checkOtherChracter = true;
-            Debug.Log(string.Empty + GameManager.Instance.Chractercount);
+            Debug.Log("" + GameManager.Instance.Chractercount);
         }
     }
 }

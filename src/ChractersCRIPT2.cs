@@ -240,7 +240,7 @@ public class ChractersCRIPT2 : MonoBehaviour
         {
             GameManager.Instance.MainClose = true;
             checkOtherChracter = true;
-            Debug.Log(string.Empty + GameManager.Instance.Chractercount);
+            Debug.Log("" + GameManager.Instance.Chractercount);
         }
     }
 

@@ -128,8 +128,8 @@ public class CollisionMai : MonoBehaviour
         {
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
-            col.transform.transform.DORotate(new Vector3(0, 0, 180), 0.8f);
-            col.transform.transform.DOMove(new Vector2(3.2f, 1.45f), 0.5f);
+            col.transform.DORotate(new Vector3(0, 0, 180), 0.8f);
+            col.transform.DOMove(new Vector2(3.2f, 1.45f), 0.5f);
             // Reparenting after DOMove keeps the pepper at its world target; the local moves in
             // the loop then use the new parent's space.
             col.transform.parent = GameObject.Find("GameObject").transform;
@@ -139,10 +139,10 @@ public class CollisionMai : MonoBehaviour
             for (int i = 0; i < 5; i++)
             {
                 yield return new WaitForSeconds(0.3f);
-                col.transform.transform.DOLocalMove(new Vector2(3.2f, 1.37f), 0.5f);
+                col.transform.DOLocalMove(new Vector2(3.2f, 1.37f), 0.5f);
                 GameObject.Find("SaltSound").GetComponent<AudioSource>().Play();
                 yield return new WaitForSeconds(0.3f);
-                col.transform.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
+                col.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
                 GameObject.Find("SaltSound").GetComponent<AudioSource>().Play();
 
             }

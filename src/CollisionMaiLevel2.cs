@@ -154,9 +154,9 @@ public class CollisionMaiLevel2 : MonoBehaviour
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
             // The shaker turns upside down before shaking so its particle child sprays downward.
-            col.transform.transform.DORotate(new Vector3(0, 0, 180), 0.8f);
+            col.transform.DORotate(new Vector3(0, 0, 180), 0.8f);
 
-            col.transform.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
+            col.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
             col.transform.GetChild(0).gameObject.GetComponent<ParticleSystem>().Play();
 
             // Five rounds of two 0.3s waits give about 3s of shaking with 10 salt sounds. Each
@@ -165,10 +165,10 @@ public class CollisionMaiLevel2 : MonoBehaviour
             for (int i = 0; i < 5; i++)
             {
                 yield return new WaitForSeconds(0.3f);
-                col.transform.transform.DOLocalMove(new Vector2(3.2f, 1.37f), 0.5f);
+                col.transform.DOLocalMove(new Vector2(3.2f, 1.37f), 0.5f);
                 GameObject.Find("SaltSound").GetComponent<AudioSource>().Play();
                 yield return new WaitForSeconds(0.3f);
-                col.transform.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
+                col.transform.DOLocalMove(new Vector2(3.2f, 1.45f), 0.5f);
                 GameObject.Find("SaltSound").GetComponent<AudioSource>().Play();
 
             }

@@ -70,15 +70,15 @@ public class CollisionScript : MonoBehaviour
             // lasts 0.5 s, so they overlap on the Y axis and the last tween to start controls the
             // position.
             col.transform.DOMoveY(1.26f, 0.5f).SetDelay(0.5f).OnStart(SaltieSound);
-            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(0.8f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(1.1f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(1.3f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(1.6f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(1.9f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(2.2f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(2.5f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(2.8f).OnStart(SaltieSound); ;
-            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(3.1f).OnStart(SaltieSound); ;
+            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(0.8f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(1.1f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(1.3f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(1.6f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(1.9f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(2.2f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(2.5f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.26f, 0.5f).SetDelay(2.8f).OnStart(SaltieSound);
+            col.transform.DOMoveY(1.57f, 0.5f).SetDelay(3.1f).OnStart(SaltieSound);
             // Called straight away, not after the shake. "Salt" becomes draggable again before
             // this jar has finished its animation.
             EggDOne();

@@ -18,7 +18,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
     /// </summary>
     IEnumerator OnTriggerEnter(Collider col)
     {
-        Debug.Log(string.Empty + col.tag);
+        Debug.Log("" + col.tag);
         if (col.tag == "OilTag")
         {
             elnerex.click();
@@ -36,7 +36,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
         {
             elnerex.click();
             bread = col;
-            col.transform.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
+            col.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
             yield return new WaitForSeconds(0.5f);
             col.GetComponent<SpriteRenderer>().sortingOrder = 28;
@@ -49,7 +49,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
             col.transform.parent = GameObject.Find("GameObject").transform;
-            col.transform.transform.DOMove(new Vector2(-0.6299996f, 0.86f), 0.8f);
+            col.transform.DOMove(new Vector2(-0.6299996f, 0.86f), 0.8f);
             col.transform.DOMoveY(0, 0.5f).SetDelay(0.8f);
             yield return new WaitForSeconds(0.5f);
             GameObject.Find("EggSound").GetComponent<AudioSource>().Play();
@@ -60,8 +60,8 @@ public class CollisionScriptLevel3 : MonoBehaviour
         {
             elnerex.click();
             Destroy(col.GetComponent<Drag>());
-            col.transform.transform.DOMove(new Vector2(-0.53f, 1.57f), 0.8f);
-            col.transform.transform.DORotate(new Vector3(0, 0, 180), 0.8f, RotateMode.Fast);
+            col.transform.DOMove(new Vector2(-0.53f, 1.57f), 0.8f);
+            col.transform.DORotate(new Vector3(0, 0, 180), 0.8f, RotateMode.Fast);
             GameObject.Find("SaltP").GetComponent<ParticleSystem>().Play();
             // Each bob starts after its delay and overlaps the previous 0.5 s tween, so the shaker
             // jitters between 1.26 and 1.57 with a sound on every start.
@@ -91,7 +91,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
         if (col.tag == "MeatTag")
         {
             elnerex.click();
-            col.transform.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
+            col.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
             Destroy(col.GetComponent<Drag>());
             yield return new WaitForSeconds(0.5f);
@@ -116,7 +116,7 @@ public class CollisionScriptLevel3 : MonoBehaviour
         if (col.tag == "SandA")
         {
             elnerex.click();
-            col.transform.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
+            col.transform.DOMove(new Vector2(-0.6299996f, -0.52f), 0.5f);
             col.transform.parent = GameObject.Find("GameObject").transform;
             Destroy(col.GetComponent<Drag>());
             yield return new WaitForSeconds(0.5f);
