@@ -480,7 +480,7 @@ public class Level2 : MonoBehaviour
         if (checkChrac)
         {
             checkChrac = false;
-            GameObject getChracib = Instantiate(Prefab) as GameObject;
+            GameObject getChracib = Instantiate(Prefab);
             chracter.Add(getChracib);
 
         }
@@ -492,7 +492,7 @@ public class Level2 : MonoBehaviour
             // Each GameManager flag here works as a one-shot request. It is cleared before
             // instantiating, so one true value adds exactly one object to its list.
             GameManager.Instance.CheckSandwich = false;
-            GameObject getSandvichb = Instantiate(Sandvich) as GameObject;
+            GameObject getSandvichb = Instantiate(Sandvich);
             getSandvichb.transform.parent = GameObject.Find("BowlSandvich").transform;
             getSandvichb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
             getSandvichb.GetComponent<SpriteRenderer>().sprite = Sand[0];
@@ -503,7 +503,7 @@ public class Level2 : MonoBehaviour
         if (GameManager.Instance.CheckEgg)
         {
             GameManager.Instance.CheckEgg = false;
-            GameObject getEggb = Instantiate(EggS) as GameObject;
+            GameObject getEggb = Instantiate(EggS);
             getEggb.transform.parent = GameObject.Find("BowlEgg").transform;
             // The egg keeps the bowl's x position, while y is fixed at -0.1 in world space.
             getEggb.transform.DOMove(new Vector2(GameObject.Find("BowlEgg").transform.position.x, -0.1f), 0);
@@ -520,7 +520,7 @@ public class Level2 : MonoBehaviour
         if (GameManager.Instance.CheckSecondEg)
         {
             GameManager.Instance.CheckSecondEg = false;
-            GameObject getEggPanb = Instantiate(EgPan) as GameObject;
+            GameObject getEggPanb = Instantiate(EgPan);
             getEggPanb.transform.parent = GameObject.Find("Pan").transform;
             // A zero-duration tween places the egg at once, at a local offset of (0.8, -0.2)
             // inside Pan.
@@ -533,7 +533,7 @@ public class Level2 : MonoBehaviour
             GameManager.Instance.instMeat = false;
             // Meat is cloned from SandItems[4], so SandItems needs at least five entries. The
             // clone stays hidden until MeatFirst activates it.
-            GameObject getEggMeatb = Instantiate(SandItems[4]) as GameObject;
+            GameObject getEggMeatb = Instantiate(SandItems[4]);
             getEggMeatb.transform.parent = GameObject.Find("BowlSandvich").transform;
             getEggMeatb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
             getEggMeatb.SetActive(false);
@@ -545,7 +545,7 @@ public class Level2 : MonoBehaviour
         {
             GameManager.Instance.Sand1inst = false;
             Debug.Log("SandFinalInstansiate");
-            GameObject getEggWb = Instantiate(witch) as GameObject;
+            GameObject getEggWb = Instantiate(witch);
             getEggWb.transform.parent = GameObject.Find("BowlSandvich").transform;
             getEggWb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
             getEggWb.GetComponent<SpriteRenderer>().sprite =Sand1[0];

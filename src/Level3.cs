@@ -223,7 +223,7 @@ public class Level3 : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // Update sets RandomChracter right after starting this coroutine, and this line runs after
         // the yield, so it sees the new value. Chracters needs at least two entries.
-        GameObject myobj = Instantiate(Chracters[RandomChracter]) as GameObject;
+        GameObject myobj = Instantiate(Chracters[RandomChracter]);
         myobj.transform.parent = GameObject.Find("ChracterObj").transform;
 
     }
@@ -362,13 +362,13 @@ public class Level3 : MonoBehaviour
         if (checkChrac)
         {
             checkChrac = false;
-            GameObject myobj = Instantiate(Prefab) as GameObject;
+            GameObject myobj = Instantiate(Prefab);
             chracter.Add(myobj);
         }
         if (GameManager.Instance.CheckSandwich)
         {
             GameManager.Instance.CheckSandwich = false;
-            GameObject myobj = Instantiate(Sandvich) as GameObject;
+            GameObject myobj = Instantiate(Sandvich);
             myobj.transform.parent = GameObject.Find("BowlSandvich").transform;
             // Zero-duration move onto the bowl's x and y. The Vector2 puts z at 0 in world space.
             myobj.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0.0f, false);
@@ -379,7 +379,7 @@ public class Level3 : MonoBehaviour
         if (GameManager.Instance.CheckEgg)
         {
             GameManager.Instance.CheckEgg = false;
-            GameObject myobj = Instantiate(EggS) as GameObject;
+            GameObject myobj = Instantiate(EggS);
             myobj.transform.parent = GameObject.Find("BowlEgg").transform;
             // Uses the bowl's x but a fixed world y of -0.1.
             myobj.transform.DOMove(new Vector2(GameObject.Find("BowlEgg").transform.position.x, -0.1f), 0.0f, false);
@@ -389,7 +389,7 @@ public class Level3 : MonoBehaviour
         if (GameManager.Instance.CheckSecondEg)
         {
             GameManager.Instance.CheckSecondEg = false;
-            GameObject myobj = Instantiate(EgPan) as GameObject;
+            GameObject myobj = Instantiate(EgPan);
             myobj.transform.parent = GameObject.Find("Pan").transform;
             // A local move, so the position is relative to the Pan object.
             myobj.transform.DOLocalMove(new Vector2(0.8f, -0.2f), 0.0f, false);
@@ -401,7 +401,7 @@ public class Level3 : MonoBehaviour
             GameManager.Instance.instMeat = false;
             // The meat comes from SandItems[4], so that array needs at least five items. It stays
             // hidden until MeatFirst shows it.
-            GameObject myobj = Instantiate(SandItems[4]) as GameObject;
+            GameObject myobj = Instantiate(SandItems[4]);
             myobj.transform.parent = GameObject.Find("BowlSandvich").transform;
             myobj.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0.0f, false);
             myobj.SetActive(false);
@@ -412,7 +412,7 @@ public class Level3 : MonoBehaviour
         {
             GameManager.Instance.Sand1inst = false;
             Debug.Log("SandFinalInstansiate");
-            GameObject myobj = Instantiate(witch) as GameObject;
+            GameObject myobj = Instantiate(witch);
             myobj.transform.parent = GameObject.Find("BowlSandvich").transform;
             myobj.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0.0f, false);
             myobj.gameObject.GetComponent<SpriteRenderer>().sprite = Sand1[0];
