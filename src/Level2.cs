@@ -480,8 +480,8 @@ public class Level2 : MonoBehaviour
         if (checkChrac)
         {
             checkChrac = false;
-            GameObject getChracib = Instantiate(Prefab);
-            chracter.Add(getChracib);
+            GameObject myitems = Instantiate(Prefab);
+            chracter.Add(myitems);
 
         }
 
@@ -492,22 +492,22 @@ public class Level2 : MonoBehaviour
             // Each GameManager flag here works as a one-shot request. It is cleared before
             // instantiating, so one true value adds exactly one object to its list.
             GameManager.Instance.CheckSandwich = false;
-            GameObject getSandvichb = Instantiate(Sandvich);
-            getSandvichb.transform.parent = GameObject.Find("BowlSandvich").transform;
-            getSandvichb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
-            getSandvichb.GetComponent<SpriteRenderer>().sprite = Sand[0];
-            SandFinal.Add(getSandvichb);
+            GameObject myitems = Instantiate(Sandvich);
+            myitems.transform.parent = GameObject.Find("BowlSandvich").transform;
+            myitems.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
+            myitems.GetComponent<SpriteRenderer>().sprite = Sand[0];
+            SandFinal.Add(myitems);
         }
 
 
         if (GameManager.Instance.CheckEgg)
         {
             GameManager.Instance.CheckEgg = false;
-            GameObject getEggb = Instantiate(EggS);
-            getEggb.transform.parent = GameObject.Find("BowlEgg").transform;
+            GameObject myitems = Instantiate(EggS);
+            myitems.transform.parent = GameObject.Find("BowlEgg").transform;
             // The egg keeps the bowl's x position, while y is fixed at -0.1 in world space.
-            getEggb.transform.DOMove(new Vector2(GameObject.Find("BowlEgg").transform.position.x, -0.1f), 0);
-            EggFInal.Add(getEggb);
+            myitems.transform.DOMove(new Vector2(GameObject.Find("BowlEgg").transform.position.x, -0.1f), 0);
+            EggFInal.Add(myitems);
 
         }
 
@@ -520,12 +520,12 @@ public class Level2 : MonoBehaviour
         if (GameManager.Instance.CheckSecondEg)
         {
             GameManager.Instance.CheckSecondEg = false;
-            GameObject getEggPanb = Instantiate(EgPan);
-            getEggPanb.transform.parent = GameObject.Find("Pan").transform;
+            GameObject myitems = Instantiate(EgPan);
+            myitems.transform.parent = GameObject.Find("Pan").transform;
             // A zero-duration tween places the egg at once, at a local offset of (0.8, -0.2)
             // inside Pan.
-            getEggPanb.transform.DOLocalMove(new Vector2(0.8f, -0.2f), 0);
-            EgPanFinal.Add(getEggPanb);
+            myitems.transform.DOLocalMove(new Vector2(0.8f, -0.2f), 0);
+            EgPanFinal.Add(myitems);
         }
         //Meat
         if (GameManager.Instance.instMeat)
@@ -533,11 +533,11 @@ public class Level2 : MonoBehaviour
             GameManager.Instance.instMeat = false;
             // Meat is cloned from SandItems[4], so SandItems needs at least five entries. The
             // clone stays hidden until MeatFirst activates it.
-            GameObject getEggMeatb = Instantiate(SandItems[4]);
-            getEggMeatb.transform.parent = GameObject.Find("BowlSandvich").transform;
-            getEggMeatb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
-            getEggMeatb.SetActive(false);
-            MeatFInal.Add(getEggMeatb);
+            GameObject myitems = Instantiate(SandItems[4]);
+            myitems.transform.parent = GameObject.Find("BowlSandvich").transform;
+            myitems.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
+            myitems.SetActive(false);
+            MeatFInal.Add(myitems);
         }
 
         // Sandiwich Witch Magic
@@ -545,11 +545,11 @@ public class Level2 : MonoBehaviour
         {
             GameManager.Instance.Sand1inst = false;
             Debug.Log("SandFinalInstansiate");
-            GameObject getEggWb = Instantiate(witch);
-            getEggWb.transform.parent = GameObject.Find("BowlSandvich").transform;
-            getEggWb.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
-            getEggWb.GetComponent<SpriteRenderer>().sprite =Sand1[0];
-            SandFinal1.Add(getEggWb);
+            GameObject myitems = Instantiate(witch);
+            myitems.transform.parent = GameObject.Find("BowlSandvich").transform;
+            myitems.transform.DOMove(new Vector2(GameObject.Find("BowlSandvich").transform.position.x, GameObject.Find("BowlSandvich").transform.position.y), 0);
+            myitems.GetComponent<SpriteRenderer>().sprite =Sand1[0];
+            SandFinal1.Add(myitems);
         }
 
 
